@@ -1,0 +1,47 @@
+using System.Windows.Forms;
+
+namespace Shromazdeni.Control
+{
+    partial class HlasovaniListControl
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // HlasovaniListControl
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.Name = "HlasovaniListControl";
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+        public System.Windows.Forms.Integration.ElementHost ControlHost;
+        private WPF_WYSIWYG_HTML_Editor.XAML.HlasovaniList hlasovaniList = new WPF_WYSIWYG_HTML_Editor.XAML.HlasovaniList(Program.LightVersion, Program.EnableZastupitele);
+    }
+}

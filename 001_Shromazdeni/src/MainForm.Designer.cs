@@ -102,7 +102,7 @@ namespace Shromazdeni {
 			this.downloadButtonsTableLayout.ColumnCount = 2;
 			this.downloadButtonsTableLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.downloadButtonsTableLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 180F));
-			this.downloadButtonsTableLayout.Controls.Add(this.downloadDemoButton, 0, 0);
+			this.downloadButtonsTableLayout.Controls.Add(this.downloadDemoButton, 1, 0);
 			this.downloadButtonsTableLayout.Controls.Add(this.downloadButton, 0, 0);
 			this.downloadButtonsTableLayout.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.downloadButtonsTableLayout.Location = new System.Drawing.Point(0, 0);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Shromazdeni.Control;
 using Shromazdeni.Model.Database;
 using Shromazdeni.Model;
+using WebApiResponse = Shromazdeni.Control.WebApiResponse;
 
 namespace Shromazdeni {
 	public partial class MainForm : MetroForm {

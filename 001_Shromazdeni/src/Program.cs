@@ -61,6 +61,8 @@ namespace Shromazdeni
 
             CheckDbExist();
 
+            // SHROMAZDENI_API_URL, when set, points the program at another server.
+            DefaultApiUrl = Environment.GetEnvironmentVariable("SHROMAZDENI_API_URL") ?? DefaultApiUrl;
             WebApi = new WebApi();
             AppDomain.CurrentDomain.SetData("DataDirectory", GetDataPath());
             MainForm = new MainForm();

@@ -483,6 +483,7 @@ namespace Shromazdeni.Control
             printDialog.PrinterSettings.MaximumPage = pdf.Document.PageCount;
             printDialog.PrinterSettings.FromPage = 1;
             printDialog.PrinterSettings.ToPage = pdf.Document.PageCount;
+            printDialog.PrinterSettings.PrinterName = ShromazdeniForm.PrinterEnabledName;
 
             if (printDialog.ShowDialog() == DialogResult.OK)
             {

@@ -1,4 +1,3 @@
-using Shromazdeni.Form.Modules;
 using Shromazdeni.Model;
 using Shromazdeni.Model.Database;
 using System;

@@ -124,6 +124,14 @@ namespace Shromazdeni.Control
         /// all logged users. An empty list sends nothing per user, but in the resolution branch the
         /// presentation screen is still updated.
         /// </summary>
+        // Reads the vote form's chart values apart from StateChanged, so that StateChanged compiles
+        // under Mono, where the form's WPF parts cannot load.
+        private static string ChartValue(UsneseniModelDatatable model, int i)
+        {
+            var f = model.HlasovaniForm;
+            return new[] { f.zdrzeliSeChartValues, f.proChartValues, f.protiChartValues, f.nehlasovalChartValues }[i][0].ToString();
+        }
+
         public static void StateChanged(List<string> users = null)
         {
             if (!IsEnabled()) return;
@@ -214,10 +222,10 @@ namespace Shromazdeni.Control
                         { "position", model.GetUsneseniPositionName() },
                         { "text", model.GetUsneseni().text },
                         { "id_usneseni", model.GetUsneseni().id_local.ToString() },
-                        { "zdrzelse", model.HlasovaniForm.zdrzeliSeChartValues[0].ToString() },
-                        { "pro", model.HlasovaniForm.proChartValues[0].ToString() },
-                        { "proti", model.HlasovaniForm.protiChartValues[0].ToString() },
-                        { "nehlasoval", model.HlasovaniForm.nehlasovalChartValues[0].ToString() },
+                        { "zdrzelse", ChartValue(model, 0) },
+                        { "pro", ChartValue(model, 1) },
+                        { "proti", ChartValue(model, 2) },
+                        { "nehlasoval", ChartValue(model, 3) },
                         { "state", ((int)model.State).ToString() },
                         { "choice", "2" },
                         { "pointPosition", (bodProgramu.position != 0 ? bodProgramu.position + "." : "") },

@@ -151,6 +151,39 @@ namespace Shromazdeni.Control
             }
         }
 
+        /// <summary>
+        /// Opens every base station of BASE_IDS over USB or, for TCP/IP, at the IP in the same place
+        /// of BASE_IPS; each listed station counts toward IsConnected once it reports online.
+        /// </summary>
+        public static void Connect(ShromazdeniForm shromazdeniForm)
+        {
+            _shromazdeniForm = shromazdeniForm;
+            baseConn = new BaseConnection();
+            baseManage = new BaseManage(baseConn);
+            hardwareMonitor = new HardwareMonitor();
+            signIn = new SignIn(baseConn);
+            choices = new SunVote.Choices(baseConn);
+            baseConn.BaseOnLine += baseConn_BaseOnLine;
+            baseManage.BaseConfig += BaseManage_BaseConfig;
+            baseManage.BasicFeature += baseManage_BasicFeature;
+            hardwareMonitor.KeyStatus += HardwareMonitor_KeyStatus;
+            signIn.KeyStatus += signIn_KeyStatus;
+            choices.KeyStatus += Choices_KeyStatus;
+
+            BaseStationStatus.Clear();
+            var ids = BASE_IDS.Split(',');
+            var ips = BASE_IPS.Split(',');
+            for (int i = 0; i < ids.Length; i++)
+            {
+                if (int.TryParse(ids[i], out int id))
+                {
+                    BaseStationStatus[id.ToString()] = 0;
+                    baseConn.Open(id, ZPUSOB_PRIPOJENI == 1 ? null : (i < ips.Length ? ips[i] : "").Trim());
+                }
+            }
+            RefreshIconState();
+        }
+
         public static void Disconnect()
         {
             if (Enabled)

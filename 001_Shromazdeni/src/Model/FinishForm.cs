@@ -82,14 +82,14 @@ namespace Shromazdeni.Model
                         var bj = Program.DatabaseConnection.Table<BytovaJednotka>().Where(t => t.id_local > 0);
 
 
-                        // Vote codes: 0 counts as for, 1 as against, 2 as abstaining. Each vote
+                        // Vote codes: 1 counts as for, 0 as against, 2 as abstaining. Each vote
                         // adds the share count of its unit.
-                        var hlasovaniPro = hlasovani.Where(t => t.pro == 0);
+                        var hlasovaniPro = hlasovani.Where(t => t.pro == 1);
                         int jednotkyPro = 0;
                         foreach (var p in hlasovaniPro)
                             jednotkyPro += bj.Where(t => t.id == p.id_bytova_jednotka).First().pocet_jednotek;
 
-                        var hlasovaniProtinavrhu = hlasovani.Where(t => t.pro == 1);
+                        var hlasovaniProtinavrhu = hlasovani.Where(t => t.pro == 0);
                         int jednotkyProtinavrhu = 0;
                         foreach (var p in hlasovaniProtinavrhu)
                             jednotkyProtinavrhu += bj.Where(t => t.id == p.id_bytova_jednotka).First().pocet_jednotek;

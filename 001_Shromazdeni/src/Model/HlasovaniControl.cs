@@ -105,7 +105,7 @@ namespace Shromazdeni.Model
                 usneseniHeadline.Text = _usneseniModelDatatable.GetUsneseniPositionName() + " (" + usneseni.GetHodnoceniText() + ")";
                 ReloadPocetJednotek();
                 updateChart();
-                SocketClient.StateChanged(null);
+                SocketClient.StateChanged();
                 SocketClient.UpdateHlasovaniData();
             }
         }
@@ -710,7 +710,7 @@ namespace Shromazdeni.Model
 
             updateChart();
             ApplyFilter();
-            SocketClient.StateChanged(null);
+            SocketClient.StateChanged();
         }
 
         public void BeforeClose()
@@ -775,7 +775,7 @@ namespace Shromazdeni.Model
                 // the keypad vote and the polling thread.
                 _usneseniModelDatatable.State = 1;
                 checkHlasovaniState();
-                SocketClient.StateChanged(null);
+                SocketClient.StateChanged();
 
                 var usneseni = _usneseniModelDatatable.GetUsneseni();
                 // The start time drives jePritomenPoStartu, which decides who is counted from now
@@ -826,7 +826,7 @@ namespace Shromazdeni.Model
                     _usneseniModelDatatable.State = 2;
                     checkHlasovaniState();
                     updateChart();
-                    SocketClient.StateChanged(null);
+                    SocketClient.StateChanged();
                     SunVoteClient.StopChoices();
 
                     // The polling thread stops once the state is no longer 1, so the last pending
@@ -898,7 +898,7 @@ namespace Shromazdeni.Model
             Program.DatabaseConnection.Commit();
             
             hlasovaniListControl.RefreshItems();
-            SocketClient.StateChanged(null);
+            SocketClient.StateChanged();
             SunVoteClient.StopChoices();
             ReloadPocetJednotek();
             ApplyFilter();

@@ -54,6 +54,11 @@ namespace mshtml
     [TypeIdentifier("3050f1c5-98b5-11cf-bb82-00aa00bdce0b", "mshtml.HTMLDocumentEvents2_onselectstartEventHandler")]
     public delegate bool HTMLDocumentEvents2_onselectstartEventHandler([In, MarshalAs(UnmanagedType.Interface)] IHTMLEventObj pEvtObj);
 
+    [ComImport, TypeIdentifier, Guid("626FC520-A41E-11CF-A731-00A0C9082637")]
+    public interface IHTMLDocument
+    {
+    }
+
     /// <summary>
     /// A vtable interface: unlike the dispinterface, member order would matter if more members were
     /// declared here.
@@ -65,7 +70,7 @@ namespace mshtml
         bool execCommand([In, MarshalAs(UnmanagedType.BStr)] string cmdID, [In, Optional, DefaultParameterValue(false)] bool showUI, [In, Optional, MarshalAs(UnmanagedType.Struct)] object value);
     }
 
-    [ComImport, TypeIdentifier, Guid("3050F1FF-98B5-11CF-BB82-00AA00BDCE0B")]
+    [ComImport, InterfaceType(ComInterfaceType.InterfaceIsIDispatch), TypeIdentifier, Guid("3050F1FF-98B5-11CF-BB82-00AA00BDCE0B")]
     public interface IHTMLElement
     {
         /// <summary>
@@ -82,6 +87,11 @@ namespace mshtml
             [param: In, MarshalAs(UnmanagedType.BStr)]
             set;
         }
+    }
+
+    [ComImport, TypeIdentifier, Guid("3050F32D-98B5-11CF-BB82-00AA00BDCE0B")]
+    public interface IHTMLEventObj
+    {
     }
 
     [ComImport, TypeIdentifier, DefaultMember("item"), Guid("3050F21F-98B5-11CF-BB82-00AA00BDCE0B")]

@@ -1,0 +1,140 @@
+using Microsoft.AspNetCore.SignalR.Client;
+using Shromazdeni.Control;
+using Shromazdeni.Model.Database;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using Xunit;
+
+namespace Shromazdeni.Tests
+{
+    /// <summary>
+    /// Runs the hub stand-in (stubs/MainHub) on 127.0.0.1:5453 for the tests of this class.
+    /// </summary>
+    public class MainHubHost : IDisposable
+    {
+        private readonly Process hub;
+
+        public MainHubHost()
+        {
+            var dll = Path.Combine(Fixtures.RepoRoot, "stubs", "MainHub", "bin", "Debug", "net10.0", "MainHub.dll");
+            hub = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            hub.BeginOutputReadLine();
+            Assert.True(HubTests.Wait(() => { try { new TcpClient("127.0.0.1", 5453).Close(); return true; } catch (SocketException) { return false; } }), "MainHub did not start");
+        }
+
+        public void Dispose()
+        {
+            if (!hub.HasExited)
+            {
+                hub.Kill();
+                hub.WaitForExit();
+            }
+        }
+    }
+
+    public class HubTests : IClassFixture<MainHubHost>
+    {
+        internal static bool Wait(Func<bool> condition, int seconds = 30)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(100);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Connects the main station and waits for the hub's login answer. No meeting is set in
+        /// SocketClient.State: under Mono StateChanged cannot be compiled (it reaches HlasovaniControl,
+        /// whose WPF fields do not load), so the push after the login fails either way.
+        /// </summary>
+        private static void ConnectMainStation()
+        {
+            Fixtures.FreshDatabase();
+            var logged = new ManualResetEventSlim();
+            SocketClient.OnConnect = () => logged.Set();
+            SocketClient.Connect();
+            Assert.True(logged.Wait(TimeSpan.FromSeconds(30)), "LoginShromazdeniSuccess not handled");
+        }
+
+        private static void DisconnectMainStation()
+        {
+            SocketClient.OnConnect = null;
+            SocketClient.Disconnect();
+            Wait(() => !SocketClient.IsConnected());
+        }
+
+        private static HubConnection Phone(string cookie)
+        {
+            var phone = new HubConnectionBuilder().WithUrl("http://127.0.0.1:5453/main-hub").Build();
+            phone.StartAsync().Wait();
+            phone.InvokeAsync("RegisterMobileUser", cookie).Wait();
+            return phone;
+        }
+
+        private static PhoneVoteNumber Row(string connectionId)
+        {
+            return Program.DatabaseConnection.Table<PhoneVoteNumber>().FirstOrDefault(t => t.connectionId == connectionId);
+        }
+
+        [Fact]
+        public void MainStationLogsIn()
+        {
+            try
+            {
+                ConnectMainStation();
+                Assert.True(SocketClient.IsEnabled());
+            }
+            finally
+            {
+                DisconnectMainStation();
+            }
+        }
+
+        [Fact]
+        public void ClientStationConnects()
+        {
+            try
+            {
+                SocketClientMode.Connect("127.0.0.1");
+                Assert.True(Wait(SocketClientMode.IsConnected), "LoginClientModeSuccess not handled");
+            }
+            finally
+            {
+                SocketClientMode.Disconnect();
+            }
+        }
+
+        /// <summary>
+        /// The phone's row is inserted here, standing in for the pairing: under Mono the desktop's
+        /// RegisterMobileUser cannot be compiled (it reaches PrezenckaControl.tableRows, and
+        /// PrezenckaControl's WPF fields do not load), so the hub's RegisterMobileUser relay is not
+        /// seen on the desktop side.
+        /// </summary>
+        [Fact]
+        public void PhoneDisconnectClearsItsConnection()
+        {
+            try
+            {
+                ConnectMainStation();
+                var phone = Phone("");
+                var connectionId = phone.ConnectionId;
+                Program.DatabaseConnection.Insert(new PhoneVoteNumber() { number = 101, cookie = "cookie-1", connectionId = connectionId });
+
+                phone.StopAsync().Wait();
+                Assert.True(Wait(() => Row(connectionId) == null), "LoginOut did not reach the main station");
+                Assert.Equal(string.Empty, Program.DatabaseConnection.Table<PhoneVoteNumber>().First(t => t.cookie == "cookie-1").connectionId);
+            }
+            finally
+            {
+                DisconnectMainStation();
+            }
+        }
+    }
+}

@@ -301,7 +301,7 @@ namespace Shromazdeni
                 MetroTile icon = iconsPanel.Controls.OfType<MetroTile>().FirstOrDefault(t => t.Name == "base" + baseId);
                 if (icon == null)
                 {
-                    icon = new MetroTile { Name = "base" + baseId, Text = "Stanice " + baseId, Width = 110, Height = 40 };
+                    icon = new MetroTile { Name = "base" + baseId, Text = "Stanice " + baseId, Width = 110, Height = 40, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
                     iconsPanel.Controls.Add(icon);
                 }
                 icon.Style = connected ? MetroColorStyle.Green : MetroColorStyle.Orange;
@@ -397,7 +397,7 @@ namespace Shromazdeni
 
         private MetroTile toolbarTile(string text, EventHandler click)
         {
-            MetroTile tile = new MetroTile { Text = text, Width = 130, Height = 40, Cursor = Cursors.Hand, UseSelectable = true };
+            MetroTile tile = new MetroTile { Text = text, Width = 130, Height = 40, TextAlign = System.Drawing.ContentAlignment.MiddleCenter, Cursor = Cursors.Hand, UseSelectable = true };
             tile.Click += click;
             return tile;
         }

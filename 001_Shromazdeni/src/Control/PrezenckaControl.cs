@@ -246,21 +246,12 @@ namespace Shromazdeni.Control
             }
             else
             {
-                int group_id = sloucit != null ? sloucit.prezenckaModel.group_id : NoveGroupId();
+                int group_id = sloucit != null ? sloucit.prezenckaModel.group_id : SocketClient.NextGroupId();
                 ZaznamenatPrichod(number, bjs, id_zastupitel, text_zastupitel, group_id);
                 SocketClient.ClientModeCreateEditGroupResponse(number, bjs, id_zastupitel, text_zastupitel, group_id);
             }
 
             zastupitelTextBox.Text = cisloHlasovaniTextBox.Text = string.Empty;
-        }
-
-        /// <summary>
-        /// The largest stored group id plus 1, or 1 when nothing is stored, as SocketClient gives
-        /// a group created on a client station.
-        /// </summary>
-        private static int NoveGroupId()
-        {
-            return Program.DatabaseConnection.Table<ShromazdeniPrezence>().Count() == 0 ? 1 : Program.DatabaseConnection.Table<ShromazdeniPrezence>().Max(t => t.group_id) + 1;
         }
 
         /// <summary>
@@ -374,7 +365,7 @@ namespace Shromazdeni.Control
                 return;
             }
 
-            int pritomno = tableRows.Where(t => t.active).Sum(t => t.Bj.pocet_jednotek);
+            int pritomno = pritomnoJednotek;
             int celkem = PrezenckaModelDatatable.pocetJednotekCelkem;
             pieChartInside1.Percents = ((double)pritomno * 100 / celkem).ToString("0.##") + "%";
             pieChartInside1.Shares = pritomno + " / " + celkem;
@@ -387,8 +378,10 @@ namespace Shromazdeni.Control
         /// </summary>
         public bool AllowHlasovani()
         {
-            return tableRows.Where(t => t.active).Sum(t => t.Bj.pocet_jednotek) * 2 > PrezenckaModelDatatable.pocetJednotekCelkem;
+            return pritomnoJednotek * 2 > PrezenckaModelDatatable.pocetJednotekCelkem;
         }
+
+        private int pritomnoJednotek => tableRows.Where(t => t.active).Sum(t => t.Bj.pocet_jednotek);
 
         #endregion
 

@@ -371,8 +371,7 @@ namespace Shromazdeni.Control
                         list += "\n";
                     }
 
-                    // The Trim removes the spaces that are left when titles are empty.
-                    list += (user.title_before + ' ' + user.firstname + ' ' + user.surname + ' ' + user.title_after).Trim();
+                    list += user.ToString();
                 }
                 return list;
             }

@@ -385,10 +385,18 @@ namespace Shromazdeni.Control
         {
             if(Program.ShromazdeniForm.Prezencka != null)
             {
-                var group_id = Program.DatabaseConnection.Table<ShromazdeniPrezence>().Count() == 0 ? 1 : Program.DatabaseConnection.Table<ShromazdeniPrezence>().Max(t => t.group_id) + 1;
+                var group_id = NextGroupId();
                 Program.ShromazdeniForm.Prezencka.OnClientModeCreateEdit(number, bjs, id_zastupitel, text_zastupitel, group_id);
                 ClientModeCreateEditGroupResponse(number, bjs, id_zastupitel, text_zastupitel, group_id, connectionId);
             }
+        }
+
+        /// <summary>
+        /// A new voting group gets the largest stored group id plus 1, or 1 when nothing is stored.
+        /// </summary>
+        public static int NextGroupId()
+        {
+            return Program.DatabaseConnection.Table<ShromazdeniPrezence>().Count() == 0 ? 1 : Program.DatabaseConnection.Table<ShromazdeniPrezence>().Max(t => t.group_id) + 1;
         }
 
         /// <summary>

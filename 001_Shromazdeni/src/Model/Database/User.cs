@@ -19,6 +19,7 @@ namespace Shromazdeni.Model.Database
 
         public override string ToString()
         {
+            // The Trim removes the spaces that are left when titles are empty.
             return (title_before + ' ' + firstname + ' ' + surname + ' ' + title_after).Trim();
         }
     }

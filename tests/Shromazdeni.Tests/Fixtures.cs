@@ -85,8 +85,22 @@ namespace Shromazdeni.Tests
             int port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
 
-            string dll = Path.Combine(RepoRoot, "stubs", "VotingService", "bin", "Debug", "net10.0", "VotingService.dll");
-            var process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" --port " + port)
+            return new VotingServiceHost
+            {
+                Process = StartStandIn("VotingService", port, "--port " + port, 15),
+                Url = "http://127.0.0.1:" + port,
+                DataDir = Path.Combine(RepoRoot, "stubs", "VotingService", "bin", "Debug", "net10.0", "data", "sent"),
+            };
+        }
+
+        /// <summary>
+        /// Starts the built stand-in stubs/name and waits up to the given seconds until it accepts
+        /// connections on 127.0.0.1:port.
+        /// </summary>
+        public static Process StartStandIn(string name, int port, string arguments, int seconds)
+        {
+            string dll = Path.Combine(RepoRoot, "stubs", name, "bin", "Debug", "net10.0", name + ".dll");
+            var process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" " + arguments)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -97,20 +111,14 @@ namespace Shromazdeni.Tests
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
 
-            var host = new VotingServiceHost
-            {
-                Process = process,
-                Url = "http://127.0.0.1:" + port,
-                DataDir = Path.Combine(Path.GetDirectoryName(dll), "data", "sent"),
-            };
-            for (int i = 0; i < 150; i++)
+            for (int i = 0; i < seconds * 10; i++)
             {
                 try
                 {
                     using (var client = new TcpClient())
                     {
                         client.Connect(IPAddress.Loopback, port);
-                        return host;
+                        return process;
                     }
                 }
                 catch (SocketException)
@@ -122,8 +130,11 @@ namespace Shromazdeni.Tests
                     Thread.Sleep(100);
                 }
             }
-            host.Dispose();
-            throw new InvalidOperationException("VotingService did not start on port " + port);
+            if (!process.HasExited)
+            {
+                process.Kill();
+            }
+            throw new InvalidOperationException(name + " did not start on port " + port);
         }
 
         /// <summary>

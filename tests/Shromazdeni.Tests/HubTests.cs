@@ -3,9 +3,7 @@ using Shromazdeni.Control;
 using Shromazdeni.Model.Database;
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net.Sockets;
 using System.Threading;
 using Xunit;
 
@@ -20,10 +18,7 @@ namespace Shromazdeni.Tests
 
         public MainHubHost()
         {
-            var dll = Path.Combine(Fixtures.RepoRoot, "stubs", "MainHub", "bin", "Debug", "net10.0", "MainHub.dll");
-            hub = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
-            hub.BeginOutputReadLine();
-            Assert.True(HubTests.Wait(() => { try { new TcpClient("127.0.0.1", 5453).Close(); return true; } catch (SocketException) { return false; } }), "MainHub did not start");
+            hub = Fixtures.StartStandIn("MainHub", 5453, "", 30);
         }
 
         public void Dispose()
@@ -50,9 +45,8 @@ namespace Shromazdeni.Tests
         }
 
         /// <summary>
-        /// Connects the main station and waits for the hub's login answer. No meeting is set in
-        /// SocketClient.State: under Mono StateChanged cannot be compiled (it reaches HlasovaniControl,
-        /// whose WPF fields do not load), so the push after the login fails either way.
+        /// Connects the main station and waits for the hub's login answer; no meeting is set in
+        /// SocketClient.State, only the login is checked.
         /// </summary>
         private static void ConnectMainStation()
         {

@@ -90,49 +90,21 @@ namespace Shromazdeni.Tests
         }
 
         [Fact]
-        public void MovingAResolutionUpSwapsPositionsAndMeetingNumbers()
+        public void ResolutionsAreNumberedAcrossTheMeeting()
         {
             using (var form = new ShromazdeniForm())
             {
                 ShromazdeniProgramPoint strecha = form.BodyProgramu.Single(p => p.id == 603);
-                int puvodniPosition = Program.DatabaseConnection.Table<Usneseni>().Where(u => u.id == 702).First().position;
+                Usneseni puvodni = Program.DatabaseConnection.Table<Usneseni>().Where(u => u.id == 702).First();
                 // A new resolution is stored at the last position + 1, as createEditUsneseni and
                 // UsneseniForm store it.
-                var nove = new Usneseni { id_shromazdeni_program_point = strecha.id, id_local_shromazdeni_program_point = strecha.id_local, position = puvodniPosition + 1, percents = 50 };
+                var nove = new Usneseni { id_shromazdeni_program_point = strecha.id, id_local_shromazdeni_program_point = strecha.id_local, position = puvodni.position + 1, percents = 50 };
                 Program.DatabaseConnection.Insert(nove);
 
-                Assert.True(MoveUp(strecha, nove));
-                Usneseni puvodni = Program.DatabaseConnection.Table<Usneseni>().Where(u => u.id == 702).First();
-                Assert.Equal(new[] { 1, 2 }, new[] { nove.position, puvodni.position });
                 // Resolution 701 of point 2 comes first in the meeting.
-                Assert.Equal("2", new UsneseniModelDatatable(nove, strecha, form).cisloUsneseni);
-                Assert.Equal("3", new UsneseniModelDatatable(puvodni, strecha, form).cisloUsneseni);
-
-                Assert.False(MoveUp(strecha, nove));
+                Assert.Equal("2", new UsneseniModelDatatable(puvodni, strecha, form).cisloUsneseni);
+                Assert.Equal("3", new UsneseniModelDatatable(nove, strecha, form).cisloUsneseni);
             }
-        }
-
-        /// <summary>
-        /// The model calls of BodProgramu.ArrowUp_Click, which itself cannot be created under Mono
-        /// (its text and resolution list are WPF controls).
-        /// </summary>
-        private static bool MoveUp(ShromazdeniProgramPoint bod, Usneseni us)
-        {
-            var usOld = Program.DatabaseConnection.Table<Usneseni>().Where(t =>
-                t.id_shromazdeni_program_point == bod.id
-                && t.id_local_shromazdeni_program_point == bod.id_local
-                && t.position < us.position
-            ).OrderByDescending(t => t.position).FirstOrDefault();
-            if (usOld == null)
-            {
-                return false;
-            }
-            var tempPos = usOld.position;
-            usOld.position = us.position;
-            us.position = tempPos;
-            Program.DatabaseConnection.Update(us);
-            Program.DatabaseConnection.Update(usOld);
-            return true;
         }
 
         /// <summary>

@@ -118,12 +118,6 @@ namespace Shromazdeni.Control
             connection.InvokeAsync("ChangePrezenckaPocetJednotek", pritomno, celkem, LoggedUsers);
         }
 
-        /// <summary>
-        /// Pushes the current screen to phones. The checks run in priority order: finished meeting,
-        /// then resolution, then programme point, then the welcome presentation. A null list means
-        /// all logged users. An empty list sends nothing per user, but in the resolution branch the
-        /// presentation screen is still updated.
-        /// </summary>
         // Reads the vote form's chart values apart from StateChanged, so that StateChanged compiles
         // under Mono, where the form's WPF parts cannot load.
         private static string ChartValue(UsneseniModelDatatable model, int i)
@@ -132,6 +126,12 @@ namespace Shromazdeni.Control
             return new[] { f.zdrzeliSeChartValues, f.proChartValues, f.protiChartValues, f.nehlasovalChartValues }[i][0].ToString();
         }
 
+        /// <summary>
+        /// Pushes the current screen to phones. The checks run in priority order: finished meeting,
+        /// then resolution, then programme point, then the welcome presentation. A null list means
+        /// all logged users. An empty list sends nothing per user, but in the resolution branch the
+        /// presentation screen is still updated.
+        /// </summary>
         public static void StateChanged(List<string> users = null)
         {
             if (!IsEnabled()) return;

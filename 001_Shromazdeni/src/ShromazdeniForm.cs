@@ -68,6 +68,8 @@ namespace Shromazdeni
         private void ShromazdeniForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             closeHlasovani();
+            // The vote left with the window must not be taken for an open one at the next opening.
+            SocketClient.State.SetUsneseniDatatable(null, false);
             Program.ShromazdeniForm = null;
             SunVoteClient.Disconnect();
             SocketClientMode.Disconnect();

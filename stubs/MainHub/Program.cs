@@ -1,15 +1,16 @@
 // Stand-in for the meeting hub: the server outside this repository that the desktop program's
 // SocketClient (main station), SocketClientMode (client stations) and PrezentationForm talk to, and
-// that serves the voters' phones. A SignalR hub at http://127.0.0.1:5453/main-hub relays calls between
+// that serves the voters' phones. A SignalR hub at http://<host>:5453/main-hub relays calls between
 // them, /prezentation shows what the main station last sent to the presentation screen, and UDP 5453
-// (bound, like the hub, to 127.0.0.1) answers a station's discovery datagram.
+// answers a station's discovery datagram. Both listen on all addresses: stations and phones are
+// other hosts of the network.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using Microsoft.AspNetCore.SignalR;
 
 var builder = WebApplication.CreateBuilder(args);
-builder.WebHost.UseUrls("http://127.0.0.1:5453");
+builder.WebHost.UseUrls("http://0.0.0.0:5453");
 builder.Services.AddSignalR();
 builder.Services.AddHostedService<Discovery>();
 var app = builder.Build();
@@ -175,7 +176,7 @@ class Discovery : BackgroundService
 {
     protected override async Task ExecuteAsync(CancellationToken stoppingToken)
     {
-        using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 5453));
+        using var udp = new UdpClient(new IPEndPoint(IPAddress.Any, 5453));
         var odpoved = Encoding.ASCII.GetBytes("ShromazdeniServerRazDva");
         while (!stoppingToken.IsCancellationRequested)
         {

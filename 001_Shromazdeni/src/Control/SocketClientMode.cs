@@ -73,8 +73,8 @@ namespace Shromazdeni.Control
         }
 
         /// <summary>
-        /// Broadcasts a probe on port 5453 and waits up to 10 seconds for one reply; any other
-        /// reply, timeout or socket error gives null.
+        /// Broadcasts a probe on port 5453 and reads datagrams (its own probe among them) until the
+        /// server's reply; 10 seconds without one, or a socket error, give null.
         /// </summary>
         public static string DetectServerIp() {
             // Binding the same port as the broadcast lets this socket receive the server's answer.
@@ -86,21 +86,17 @@ namespace Shromazdeni.Control
             udpClient.Send(sendBytes, sendBytes.Length, new IPEndPoint(IPAddress.Broadcast, 5453));
             try
             {
-                byte[] receivedData = udpClient.Receive(ref groupEP);
-                string str = Encoding.ASCII.GetString(receivedData);
-
-                Console.WriteLine("Recived {0} from {1}", str, groupEP.Address.ToString());
-                if (str == "ShromazdeniServerRazDva")
+                string str;
+                do
                 {
+                    byte[] receivedData = udpClient.Receive(ref groupEP);
+                    str = Encoding.ASCII.GetString(receivedData);
 
-                    udpClient.Close();
-                    return groupEP.Address.ToString();
-                }
-                else
-                {
-                    udpClient.Close();
-                    return null;
-                }
+                    Console.WriteLine("Recived {0} from {1}", str, groupEP.Address.ToString());
+                } while (str != "ShromazdeniServerRazDva");
+
+                udpClient.Close();
+                return groupEP.Address.ToString();
             }
             catch
             {

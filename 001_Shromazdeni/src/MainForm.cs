@@ -110,7 +110,7 @@ namespace Shromazdeni {
 				BackColor = System.Drawing.Color.FromArgb(255, 110, 64)
 			};
 			downloadButton.Controls.Add(_spinnerClear);
-			_spinnerClear.SetBounds((finishButton.Width / 2) - 40, 25, 80, 80);
+			_spinnerClear.SetBounds((downloadButton.Width / 2) - 40, 25, 80, 80);
 			_spinnerClear.Hide();
 
 			this.textBrowser.DocumentText = Properties.Resources.uvodni_html;

@@ -4,6 +4,7 @@ using Shromazdeni.Model;
 using Shromazdeni.Model.Database;
 using SQLite;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -11,6 +12,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -59,6 +61,26 @@ namespace Shromazdeni.Tests
                     _invoker.CreateControl();
                 }
                 return _invoker;
+            }
+        }
+
+        /// <summary>
+        /// Runs the check while a timer closes every message box it opens, noting their titles.
+        /// </summary>
+        public static bool ClosingMessageBoxes(List<string> shown, Func<bool> check)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        shown.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                timer.Start();
+                return check();
             }
         }
 

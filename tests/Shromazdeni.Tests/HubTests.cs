@@ -96,6 +96,10 @@ namespace Shromazdeni.Tests
         {
             try
             {
+                // The loop first builds its connection to a wrong address, then the address is
+                // corrected while it runs.
+                SocketClientMode.Connect("shromazdeni.invalid");
+                Thread.Sleep(1000);
                 SocketClientMode.Connect("127.0.0.1");
                 Assert.True(Wait(SocketClientMode.IsConnected), "LoginClientModeSuccess not handled");
             }

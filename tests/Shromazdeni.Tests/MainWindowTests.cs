@@ -1,8 +1,15 @@
 using Newtonsoft.Json.Linq;
+using Shromazdeni.Control;
 using Shromazdeni.Control.WebApiResponse;
 using Shromazdeni.Model.Database;
+using MetroFramework;
+using MetroFramework.Controls;
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Shromazdeni.Tests
@@ -35,7 +42,70 @@ namespace Shromazdeni.Tests
                 Files file = db.Table<Files>().Single();
                 Assert.Equal(602, file.id_program_point);
                 Assert.StartsWith("SVJ Lipová 12", File.ReadAllText(Path.Combine(Program.GetAttachmentPath(), file.name)));
+
+                // The login is kept without its password in plain text.
+                Credentionals credentionals = db.Table<Credentionals>().Single();
+                Assert.Equal(Fixtures.MainAccount, credentionals.email);
+                Assert.NotEqual(Fixtures.MainPassword, credentionals.password);
             }
+        }
+
+        [Fact]
+        public void LightVersionKeepsTheSuperAdminsSavedUrl()
+        {
+            using (var host = Fixtures.StartVotingService())
+            {
+                Fixtures.FreshDatabase();
+                // The login stores isSuperAdmin; the settings screen stores the url.
+                Assert.True(Fixtures.Login(host, "admin@svj.example", "Admin123").IsValid());
+                Settings.SetValue("url", host.Url);
+
+                Program.LightVersion = true;
+                Program.DefaultApiUrl = "http://default.invalid";
+                try
+                {
+                    // As at the next start of the program.
+                    Program.WebApi = new WebApi();
+                    Assert.Equal(host.Url + "/admin/module-admin/api/", Program.WebApi.Url);
+                }
+                finally
+                {
+                    Program.LightVersion = false;
+                }
+            }
+        }
+
+        [Fact]
+        public void FailedDownloadLeavesTheTileUsable()
+        {
+            var control = new DownloadShromazdeniControl();
+            control.CreateControl();
+            var shown = new List<string>();
+            var comboBoxSvj = (MyComboBox)control.Controls.Find("comboBoxSvj", true).Single();
+            var tile = (MetroTile)control.Controls.Find("metroTileDownload", true).Single();
+            var spinner = tile.Controls.OfType<MetroProgressSpinner>().Single();
+            using (var host = Fixtures.StartVotingService())
+            {
+                Fixtures.FreshDatabase();
+                Fixtures.Login(host, Fixtures.MainAccount, Fixtures.MainPassword);
+                // An association id not among the account's, as SendShromazdeniDataToServer may
+                // leave it: the first association is chosen, as at login.
+                Program.WebApi.LoginResponse.id_svj = 999;
+                Fixtures.ClosingMessageBoxes(shown, () => { control.Init(); return true; });
+                Assert.Empty(shown);
+                Assert.Equal(101, ((Svj)comboBoxSvj.SelectedItem).id);
+            }
+
+            // The server is gone when the download starts: the error is shown, and the tile can
+            // be used again.
+            Fixtures.ClosingMessageBoxes(shown, () =>
+            {
+                typeof(DownloadShromazdeniControl).GetMethod("DownloadButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { null, EventArgs.Empty });
+                return HubTests.Wait(() => { Application.DoEvents(); return shown.Count > 0 && !spinner.Visible; }, 15);
+            });
+            Assert.Equal(new[] { "Došlo k neočekávané chybě" }, shown);
+            Assert.True(comboBoxSvj.Enabled);
+            Assert.Equal(MetroColorStyle.Blue, tile.Style);
         }
 
         [Fact]

@@ -48,15 +48,15 @@ namespace Shromazdeni.Tests
                 {
                     var shown = new List<string>();
                     form.Shromazdeni.date = DateTime.Today.AddMinutes(-1);
-                    Assert.True(ClosingMessageBoxes(shown, form.IsShromazdeniExpired));
+                    Assert.True(Fixtures.ClosingMessageBoxes(shown, form.IsShromazdeniExpired));
                     Assert.Equal(new[] { "Shromáždění nelze upravit." }, shown);
 
                     form.Shromazdeni.date = DateTime.Today;
-                    Assert.False(ClosingMessageBoxes(shown, form.IsShromazdeniExpired));
+                    Assert.False(Fixtures.ClosingMessageBoxes(shown, form.IsShromazdeniExpired));
 
                     Program.LightVersion = false;
                     form.Shromazdeni.date = DateTime.Today.AddDays(-30);
-                    Assert.False(ClosingMessageBoxes(shown, form.IsShromazdeniExpired));
+                    Assert.False(Fixtures.ClosingMessageBoxes(shown, form.IsShromazdeniExpired));
                     Assert.Single(shown);
                 }
             }
@@ -87,6 +87,23 @@ namespace Shromazdeni.Tests
 
             Assert.Equal(100f, usneseni.GetHlasovaniResultPercent());
             Assert.Equal("Nebylo přijato (100%)", usneseni.stavUsneseni);
+        }
+
+        [Fact]
+        public void KeypadVotesOfOneUnitOnTwoResolutionsAreBothSaved()
+        {
+            // Votes that come in from keypads and phones are queued (OnlySetState) and written
+            // later (SaveChangedHlasovani), as HlasovaniControl does.
+            var shromazdeni = Program.DatabaseConnection.Table<ShromazdeniTable>().First();
+            foreach (int idUsneseni in new[] { 701, 702 })
+            {
+                var usneseni = new DownloadedUnitsUsneseni(Program.DatabaseConnection.Table<Usneseni>().Where(u => u.id == idUsneseni).First());
+                PrezenckaModelDatatable row = usneseni.GetHlasovaniObjects().Single(r => r.Bj.id == 11);
+                new HlasovaniModelDatatable(row, null, shromazdeni, usneseni, null).OnlySetState(1);
+            }
+
+            Assert.Equal(2, HlasovaniModelDatatable.SaveChangedHlasovani().Count);
+            Assert.Equal(2, Program.DatabaseConnection.Table<Hlasovani>().Count(t => t.id_bytova_jednotka == 11 && t.pro == 1));
         }
 
         [Fact]
@@ -139,26 +156,6 @@ namespace Shromazdeni.Tests
                 return Program.DatabaseConnection.Table<BytovaJednotka>().ToList()
                     .Select(bj => new PrezenckaModelDatatable(bj, new List<User>(), new List<ShromazdeniPrezence>(), new List<BytovaJednotkaUser>()))
                     .ToList();
-            }
-        }
-
-        /// <summary>
-        /// Runs the check while a timer closes every message box it opens, noting their titles.
-        /// </summary>
-        private static bool ClosingMessageBoxes(List<string> shown, Func<bool> check)
-        {
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        shown.Add(box.Text);
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                return check();
             }
         }
     }

@@ -37,7 +37,8 @@ namespace Shromazdeni.Control
 
         public void Init()
         {
-            Svj selectedItem = default;
+            // As at login, an association id not in the list falls back to the first association.
+            Svj selectedItem = Program.WebApi.LoginResponse.svjs.FirstOrDefault();
 
             comboBoxSvj.Visible = true;
             comboBoxSvj.BeginUpdate();
@@ -107,18 +108,19 @@ namespace Shromazdeni.Control
         {
             if (sh != null)
             {
-                Program.ClearDatabase();
-
                 WebApiResponse.Response response = Program.WebApi.ShromazdeniProgramPointList(sh.shromazdeni.id);
                 if (!response.IsValid())
                 {
                     this.Invoke(new MethodInvoker(() => {
                         MetroMessageBox.Show(this, response.message, response.headline, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        EnableDownload();
                         return;
                     }));
                     return;
                 }
 
+                // The stored meeting is cleared only once the new one has arrived.
+                Program.ClearDatabase();
                 WebApiResponse.ShromazdeniProgramPointListResponse data = response.GetResponse<WebApiResponse.ShromazdeniProgramPointListResponse>();
                 DownloadShromazdeniData(sh, svj, data);
 
@@ -147,7 +149,7 @@ namespace Shromazdeni.Control
             Program.DatabaseConnection.Insert(new Shromazdeni.Model.Database.Credentionals()
             {
                 email = Program.WebApi.Username,
-                password = Program.WebApi.Password
+                password = Program.WebApi.getHashedPassword(Program.WebApi.Password)
             });
 
             foreach (KeyValuePair<int, List<Files>> att in data.att)
@@ -206,7 +208,17 @@ namespace Shromazdeni.Control
                 _spinner.Show();
 
                 _downloadShromazdeniDataThread = new Thread(() => {
-                    DownloadShromazdeniDataFromServer(sh, svj);
+                    try
+                    {
+                        DownloadShromazdeniDataFromServer(sh, svj);
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Invoke(new MethodInvoker(() => {
+                            MetroMessageBox.Show(this, ex.Message, "Došlo k neočekávané chybě", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            EnableDownload();
+                        }));
+                    }
                 })
                 {
                     Name = "DownloadShromazdeniDataThread"
@@ -216,6 +228,16 @@ namespace Shromazdeni.Control
         }
 
         #region Helpers
+
+        /// <summary>
+        /// After a failed download: hides the spinner and lets the user choose and download again.
+        /// </summary>
+        private void EnableDownload()
+        {
+            _spinner.Hide();
+            comboBoxSvj.Enabled = shromazdeniComboBox.Enabled = true;
+            listView_SelectedIndexChanged(null, null);
+        }
 
         private static string GetUnigueFileName(string path, Model.Database.Files file, string originalName, int count = 0)
         {

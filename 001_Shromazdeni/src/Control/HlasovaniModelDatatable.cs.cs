@@ -138,7 +138,8 @@ namespace Shromazdeni.Control
                 Program.DatabaseConnection.Update(Hlasovani);
             }
 
-            NotifyPropertyChanged(nameof(SetState));
+            // Vote text, colours and buttons all follow State, so every property is announced.
+            NotifyPropertyChanged(string.Empty);
         }
         
         public event PropertyChangedEventHandler PropertyChanged;
@@ -168,9 +169,9 @@ namespace Shromazdeni.Control
             else {
                 Hlasovani.pro = value;
             }
-            // Each unit id is queued at most once, so repeated changes before saving produce one
-            // write.
-            if (ChangedHlasovani.Count(t => t.Hlasovani.id_bytova_jednotka == PrezenckaModel.Bj.id) == 0)
+            // Each unit id is queued at most once per resolution, so repeated changes before saving
+            // produce one write.
+            if (ChangedHlasovani.Count(t => t.Hlasovani.id_bytova_jednotka == PrezenckaModel.Bj.id && t.Hlasovani.id_usneseni_local == Hlasovani.id_usneseni_local) == 0)
             {
                 ChangedHlasovani.Enqueue(this);
             }

@@ -89,7 +89,7 @@ namespace Shromazdeni.Control
 
         private void handleFocusIn(object sender, EventArgs e)
         {
-            MyTextBox_MouseClick(null, null);
+            focusIn();
             InvokeGotFocus(this, e);
         }
 

@@ -27,8 +27,8 @@ namespace Shromazdeni.Control
         /// <summary>
         /// Lazily cached list of paired phones that are also present: their vote number appears in
         /// the attendance table and they have a connection id. The cache is rebuilt only after
-        /// RegisterMobileUser sets it to null, so pairing changes made elsewhere are not seen until
-        /// then.
+        /// RegisterMobileUser or SetMobileVoteNumber sets it to null, so pairing changes made
+        /// elsewhere are not seen until then.
         /// </summary>
         private static List<PhoneVoteNumber> LoggedUsersInstances
         {
@@ -246,11 +246,12 @@ namespace Shromazdeni.Control
                             // Only the first vote found among the phone's units decides the choice
                             // shown. "2" stands for no vote.
                             Hlasovani hlasovani = items.Where(t => bjIds.Contains(t.id_bytova_jednotka)).FirstOrDefault();
+                            // Each send gets its own args and list, as InvokeAsync may serialize
+                            // them only after the next user's pass has run.
+                            args = new Dictionary<string, string>(args);
                             args["choice"] = hlasovani == null ? "2" : hlasovani.pro.ToString();
 
-                            // The same args and list instances are reused for each user, with only
-                            // the choice and the target connection changed.
-                            result_connection.Clear();
+                            result_connection = new List<string>();
                             result_connection.Add(user);
                             connection.InvokeAsync("SetUsneseniResult", args, usneseni.GetPercents(), result_connection);
                         }
@@ -298,12 +299,16 @@ namespace Shromazdeni.Control
 
         /// <summary>
         /// Re-sends the login and the current screen to a phone when its vote number is assigned to
-        /// units in the attendance table. This only works if the cached logged list already
-        /// contains that number.
+        /// units in the attendance table. The cached logged list is rebuilt first, so it holds the
+        /// newly assigned number.
         /// </summary>
         public static void SetMobileVoteNumber(int number)
         {
             if (!IsEnabled()) return;
+            lock (_loggedUsersListLock)
+            {
+                _loggedUsersList = null;
+            }
             var userInstance = LoggedUsersInstances.Where(t => t.number == number).FirstOrDefault();
             if (userInstance != null)
             {

@@ -24,9 +24,14 @@ namespace Shromazdeni.Control
         public static string ip = "";
         /// <summary>
         /// Starts a new loop thread only when none is running, so repeated calls just update the
-        /// address.
+        /// address; a connection to another address is dropped for the loop to rebuild.
         /// </summary>
         public static void Connect(string ipOrDomain) {
+            if (connection != null && ip != ipOrDomain)
+            {
+                connection.StopAsync();
+                connection = null;
+            }
             ip = ipOrDomain;
             enabled = true;
             if (connectionThread == null || !connectionThread.IsAlive)
@@ -77,15 +82,16 @@ namespace Shromazdeni.Control
         /// server's reply; 10 seconds without one, or a socket error, give null.
         /// </summary>
         public static string DetectServerIp() {
-            // Binding the same port as the broadcast lets this socket receive the server's answer.
-            UdpClient udpClient = new UdpClient(5453);
-            udpClient.Client.ReceiveTimeout = 10000;
+            UdpClient udpClient = null;
             Byte[] sendBytes = Encoding.ASCII.GetBytes("ShromazdeniClientRazDva");
             IPEndPoint groupEP = new IPEndPoint(IPAddress.Any, 5453);
-            udpClient.EnableBroadcast = true;
-            udpClient.Send(sendBytes, sendBytes.Length, new IPEndPoint(IPAddress.Broadcast, 5453));
             try
             {
+                // Binding the same port as the broadcast lets this socket receive the server's answer.
+                udpClient = new UdpClient(5453);
+                udpClient.Client.ReceiveTimeout = 10000;
+                udpClient.EnableBroadcast = true;
+                udpClient.Send(sendBytes, sendBytes.Length, new IPEndPoint(IPAddress.Broadcast, 5453));
                 string str;
                 do
                 {
@@ -100,7 +106,7 @@ namespace Shromazdeni.Control
             }
             catch
             {
-                udpClient.Close();
+                udpClient?.Close();
                 return null;
             }
         }
@@ -111,29 +117,31 @@ namespace Shromazdeni.Control
         /// </summary>
         private static void tryConnection() {
             while (enabled) {
-                if (connection == null)
+                // Read once per pass, as Connect and Disconnect may replace the field meanwhile.
+                HubConnection hub = connection;
+                if (hub == null)
                 {
                     // The hub uses the same port as discovery.
-                    connection = new HubConnectionBuilder().WithUrl("http://" + ip + ":5453/main-hub").Build();
-                    connection.On("LoginClientModeSuccess", LoginClientModeSuccess);
-                    connection.On<int, List<int>, int, string, int>("ClientModeCreateEditGroupResponse", ClientModeCreateEditGroupResponse);
-                    connection.On<int>("ClientModeSetOdchodResponse", ClientModeSetOdchodResponse);
+                    hub = connection = new HubConnectionBuilder().WithUrl("http://" + ip + ":5453/main-hub").Build();
+                    hub.On("LoginClientModeSuccess", LoginClientModeSuccess);
+                    hub.On<int, List<int>, int, string, int>("ClientModeCreateEditGroupResponse", ClientModeCreateEditGroupResponse);
+                    hub.On<int>("ClientModeSetOdchodResponse", ClientModeSetOdchodResponse);
                     
                 }
-                if (connection.State == HubConnectionState.Disconnected)
+                if (hub.State == HubConnectionState.Disconnected)
                 {
                     // StartAsync is not awaited; the next pass sees Connected or Disconnected and
                     // acts then.
-                    connection.StartAsync();
+                    hub.StartAsync();
                     // Any restart means login must be repeated before IsConnected reports true.
                     logged = false;
                     if (Program.ShromazdeniForm != null) Program.ShromazdeniForm.RefreshClientModeIcon();
                     
                 }
-                if (logged == false && connection.State == HubConnectionState.Connected)
+                if (logged == false && hub.State == HubConnectionState.Connected)
                 {
                     // Sent on each pass until LoginClientModeSuccess sets logged.
-                    connection.InvokeAsync("RegisterClientMode");
+                    hub.InvokeAsync("RegisterClientMode");
 
                 }
                 if (enabled)

@@ -266,6 +266,8 @@ namespace Shromazdeni.Control
                 return false;
             _choicesHandler = choicesEvenetHandler;
             choices.Options = options;
+            // Key times come in seconds from this start; GetChoiceTime adds them to it.
+            _lastChoiceTime = DateTime.Now;
             choices.Start();
             ChoicesStarted = true;
             return true;

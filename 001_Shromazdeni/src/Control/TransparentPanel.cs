@@ -23,10 +23,13 @@ namespace Shromazdeni.Control
         /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
-            e.Graphics.FillRectangle(
-                            new SolidBrush(BackColor),
-                            ClientRectangle
-                        );
+            using (SolidBrush brush = new SolidBrush(BackColor))
+            {
+                e.Graphics.FillRectangle(
+                                brush,
+                                ClientRectangle
+                            );
+            }
         }
     }
 }

@@ -137,7 +137,9 @@ namespace Shromazdeni.Control
             if (TypHlasovani == 1)
                 rpotiv = rzdrzel - rpro;
 
-            // With zero yes and no weight this divides zero by zero and gives NaN.
+            // With zero yes and no weight there is no share: 0%.
+            if (rpro + rpotiv == 0)
+                return 0;
             return rpro / ((rpro + rpotiv) / 100);
         }
 

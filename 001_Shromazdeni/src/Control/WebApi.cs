@@ -29,8 +29,9 @@ namespace Shromazdeni.Control
 
         public WebApi()
         {
-            this.SetUrl(Model.Database.Settings.GetValue("url"));
+            // SetUrl reads IsSuperAdmin, so it is loaded first.
             IsSuperAdmin = Model.Database.Settings.GetValue("isSuperAdmin") == "true";
+            this.SetUrl(Model.Database.Settings.GetValue("url"));
         }
 
         public void SetUrl(String url)
@@ -187,9 +188,12 @@ namespace Shromazdeni.Control
             {
                 try
                 {
-                    var responseText = Encoding.UTF8.GetString(ReadToEnd(we.Response.GetResponseStream()));
-                    responseInString = Decrypt(responseText);
-                    return JsonConvert.DeserializeObject<Response>(responseInString);
+                    using (we.Response)
+                    {
+                        var responseText = Encoding.UTF8.GetString(ReadToEnd(we.Response.GetResponseStream()));
+                        responseInString = Decrypt(responseText);
+                        return JsonConvert.DeserializeObject<Response>(responseInString);
+                    }
                 }
                 catch
                 {
@@ -337,7 +341,7 @@ namespace Shromazdeni.Control
             }
         }
 
-        private String getHashedPassword(String password)
+        public String getHashedPassword(String password)
         {
             return Sha1("PASSWORD_SALT_PREFIX" + password + "PASSWORD_SALT_SUFFIX");
         }

@@ -13,10 +13,13 @@ namespace Shromazdeni.Control
         protected override void OnPaint(PaintEventArgs e)
         {
             // Clips the control to an ellipse on every paint, so it stays round after any resize.
-            GraphicsPath path = new GraphicsPath();
-            path.AddEllipse(ClientRectangle);
-            Region = new Region(path);
-            e.Graphics.FillEllipse(new SolidBrush(Color.White), ClientRectangle);
+            using (GraphicsPath path = new GraphicsPath())
+            using (SolidBrush brush = new SolidBrush(Color.White))
+            {
+                path.AddEllipse(ClientRectangle);
+                Region = new Region(path);
+                e.Graphics.FillEllipse(brush, ClientRectangle);
+            }
         }
     }
 }

@@ -37,6 +37,7 @@ namespace Shromazdeni.Forms
         private void PrezentationForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             Controls.Remove(browser);
+            browser.Dispose();
             browser = null;
         }
     }

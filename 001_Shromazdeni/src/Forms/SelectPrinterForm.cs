@@ -35,12 +35,14 @@ namespace Shromazdeni.Forms
         {
             // Clearing first keeps a repeated load from listing printers twice.
             printerComboBox.Items.Clear();
-            ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * from Win32_Printer");
-
-            foreach (ManagementObject printer in query.Get())
+            using (ManagementObjectSearcher query = new ManagementObjectSearcher("SELECT * from Win32_Printer"))
+            using (ManagementObjectCollection printers = query.Get())
             {
-                var v = printer.GetPropertyValue("Name");
-                printerComboBox.Items.Add(v);
+                foreach (ManagementObject printer in printers)
+                {
+                    var v = printer.GetPropertyValue("Name");
+                    printerComboBox.Items.Add(v);
+                }
             }
 
             // With no printers the dialog closes at once, and the return skips selecting index 0,

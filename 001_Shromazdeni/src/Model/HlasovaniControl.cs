@@ -555,7 +555,7 @@ namespace Shromazdeni.Model
             var zastupitelsObjects = listViewObjects.Where(t => t.PrezenckaModel.group_id == o.PrezenckaModel.group_id);
             if (zastupitelsObjects.Count() > 1)
             {
-                DialogResult result = MetroMessageBox.Show(this, " ", "Zastupitel má přiřazeno více bytových jednotek.", MessageBoxButtons.AbortRetryIgnore, MessageBoxIcon.Question);
+                DialogResult result = MetroMessageBox.Show(this, " ", "Zastupitel má přiřazeno více bytových jednotek.", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 if (DialogResult.Cancel == result)
                 {
                     return;
@@ -724,7 +724,8 @@ namespace Shromazdeni.Model
             // delay of up to 5 s. Choice 0, 1 and 2 send keys A, B and C.
             foreach (PrezenckaModelDatatable p in Program.ShromazdeniForm.Prezencka.tableRows.GroupBy(p => p.buttonVoteId).Select(t => t.First()).ToList())
             {
-                Random rand = new System.Random();
+                // Seeded apart: instances made in one tick would otherwise share a seed.
+                Random rand = new System.Random(Guid.NewGuid().GetHashCode());
                 double keytime = DateTime.Now.Millisecond;
                 if (p.buttonVoteId > 0)
                 {
@@ -809,8 +810,10 @@ namespace Shromazdeni.Model
                 // are enabled. Otherwise the vote closes at once.
                 if (SunVoteClient.Enabled && SocketClient.IsEnabled())
                 {
-                    DownCounterForm down = new DownCounterForm();
-                    openResult = down.ShowDialog();
+                    using (DownCounterForm down = new DownCounterForm())
+                    {
+                        openResult = down.ShowDialog();
+                    }
                 }
 
                 if(openResult == DialogResult.Yes)

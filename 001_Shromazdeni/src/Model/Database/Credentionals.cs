@@ -3,7 +3,7 @@ using SQLite;
 namespace Shromazdeni.Model.Database
 {
     /// <summary>
-    /// Stored login row with email and password.
+    /// Stored login row with email and password hash.
     /// </summary>
     public class Credentionals
     {

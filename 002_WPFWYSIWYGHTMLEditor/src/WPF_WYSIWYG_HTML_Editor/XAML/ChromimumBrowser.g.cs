@@ -57,9 +57,8 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML {
                 webView.CoreWebView2.Navigate(url);
             }
             else {
-                Console.WriteLine("sleep");
-                System.Threading.Thread.Sleep(200);
-                this.SetUrl(url);
+                // Before initialization completes, Source is navigated to once it has.
+                webView.Source = new Uri(url);
             }
         }
     }

@@ -48,9 +48,8 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         }
 
         /// <summary>
-        /// Fills the space the other columns leave, using column index 2, with a floor of 20 device
-        /// pixels. For a 500-unit control at zoom 1 with the other columns summing 300, it gets
-        /// 500-300-5 = 195.
+        /// Fills the space the other columns leave, using column index 2, with a floor of 20 units.
+        /// For a 500-unit control with the other columns summing 300, it gets 500-300-5 = 195.
         /// </summary>
         private void HlasovaniList_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e)
         {
@@ -59,8 +58,6 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
                 var gridView = HlasovaniListView.View as GridView;
                 if (gridView != null)
                 {
-                    var source = System.Windows.PresentationSource.FromVisual(this);
-                    double zoom = source.CompositionTarget.TransformToDevice.M11;
                     // Column 5 is removed in the constructor, which leaves indexes 2 and 3 where
                     // they were.
                     int lastColumnIndex = 2;
@@ -68,7 +65,7 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
                     for (int i = 0; i < gridView.Columns.Count; i++)
                         if (i != lastColumnIndex)
                             width += gridView.Columns[i].ActualWidth;
-                    width = (this.ActualWidth * zoom) - width - 5;
+                    width = this.ActualWidth - width - 5;
                     if (width < 20)
                         width = 20;
                     gridView.Columns[lastColumnIndex].Width = width;
@@ -194,6 +191,8 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         private void GridViewColumnHeaderCislo_Loaded(object sender, RoutedEventArgs e)
         {
             _firstSortColumn = (GridViewColumnHeader)sender;
+            // Loading again (the list reattached) sorts ascending again, not as a second click.
+            directionSort = ListSortDirection.Descending;
             GridViewColumnHeader_Click(_firstSortColumn, e);
         }
     }

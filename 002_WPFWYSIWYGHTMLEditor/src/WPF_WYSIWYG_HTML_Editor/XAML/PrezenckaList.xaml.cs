@@ -65,14 +65,11 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         }
 
         /// <summary>
-        /// Gives the column at index 4 whatever width the others leave, in device pixels, never
-        /// less than 20. With a 600-unit-wide control at zoom 1.25 and the other columns summing
-        /// 400, it gets 600*1.25-400-5 = 345.
+        /// Gives the column at index 4 whatever width the others leave, never less than 20. With a
+        /// 600-unit-wide control and the other columns summing 400, it gets 600-400-5 = 195.
         /// </summary>
         private void HlasovaniList_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            var source = System.Windows.PresentationSource.FromVisual(this);
-            double zoom = source.CompositionTarget.TransformToDevice.M11;
             if (HlasovaniListView != null)
             {
                 var gridView = HlasovaniListView.View as GridView;
@@ -85,7 +82,7 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
                     for (int i = 0; i < gridView.Columns.Count; i++)
                         if (i != lastColumnIndex)
                             width += gridView.Columns[i].ActualWidth;
-                    width = (this.ActualWidth * zoom) - width - 5;
+                    width = this.ActualWidth - width - 5;
                     if (width < 20)
                         width = 20;
                     gridView.Columns[lastColumnIndex].Width = width;
@@ -187,12 +184,13 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         }
 
         /// <summary>
-        /// Sorts by this header as soon as it loads, so the list starts ascending by this column.
-        /// If it loads again while it is still the ascending column, the order flips to descending.
+        /// Sorts by this header as soon as it loads, so the list starts ascending by this column,
+        /// and again ascending when it loads again.
         /// </summary>
         private void GridViewColumnHeaderCislo_Loaded(object sender, RoutedEventArgs e)
         {
             _firstSortColumn = (GridViewColumnHeader)sender;
+            directionSort = ListSortDirection.Descending;
             GridViewColumnHeader_Click(_firstSortColumn, e);
         }
 

@@ -37,11 +37,6 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
             GridView grid = this.ListView.View as GridView;
             if (grid != null)
             {
-                var source = PresentationSource.FromVisual(this);
-                // M11 is the horizontal device scale, for example 1.25 at 120 DPI, so the
-                // available width is taken in device pixels.
-                var dpi = source.CompositionTarget.TransformToDevice.M11;
-
                 double nameWidth = 0;
                 for (int i = 0; i < grid.Columns.Count; i++)
                 {
@@ -51,9 +46,9 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
                         nameWidth += grid.Columns[i].ActualWidth;
                 }
 
-                // Five pixels are held back and the result is floored at 20. For example, 800 wide
-                // at scale 1 with 300 in other columns gives 495.
-                nameWidth = this.ActualWidth * dpi - nameWidth - 5;
+                // Five units are held back and the result is floored at 20. For example, 800 wide
+                // with 300 in other columns gives 495.
+                nameWidth = this.ActualWidth - nameWidth - 5;
                 if (nameWidth < 20)
                     nameWidth = 20;
 

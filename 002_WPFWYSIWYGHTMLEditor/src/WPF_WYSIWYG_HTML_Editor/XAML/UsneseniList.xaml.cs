@@ -46,9 +46,6 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
                 GridView grid = this.UsneseniListView.View as GridView;
                 if (grid != null)
                 {
-                    var source = PresentationSource.FromVisual(this);
-                    var dpi = source.CompositionTarget.TransformToDevice.M11;
-
                     // Despite its name this is a column index: column 5 absorbs the leftover
                     // width, so the grid must have at least six columns.
                     var editWidth = 5;
@@ -60,7 +57,7 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
                     }
                     // Same calculation as in the attendance list: five pixels are held back and
                     // the stretched column is never narrower than 20.
-                    nameWidth = this.ActualWidth * dpi - nameWidth - 5;
+                    nameWidth = this.ActualWidth - nameWidth - 5;
                     if (nameWidth < 20)
                         nameWidth = 20;
 

@@ -558,12 +558,24 @@ namespace Shromazdeni {
 								shromazdeni.created = shromazdeni.date;
 								// The date is set to now before saving, so the demo opens as a
 								// meeting for today.
-								DownloadShromazdeniControl.DownloadShromazdeniData(
-									new DownloadShromazdeniModelDatatable {
-										shromazdeni = shromazdeni
-									},
-									svj, programPointData
-								);
+								try {
+									DownloadShromazdeniControl.DownloadShromazdeniData(
+										new DownloadShromazdeniModelDatatable {
+											shromazdeni = shromazdeni
+										},
+										svj, programPointData
+									);
+								} catch (Exception ex) {
+									// An error on this thread would end the program; it is shown
+									// like the server's errors above.
+									this.Invoke((MethodInvoker)delegate {
+										MetroFramework.MetroMessageBox.Show(
+											this,
+											ex.Message, "Došlo k neočekávané chybě",
+											MessageBoxButtons.OK, MessageBoxIcon.Error
+										);
+									});
+								}
 							}
 						}
 					}

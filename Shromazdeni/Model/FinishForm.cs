@@ -23,10 +23,10 @@ namespace Shromazdeni.Model
             // file.
             zapisFilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "zapis.pdf");
             this.downloadButtonText = this.downloadPdfButton.Text;
-            this.ChechZapisExist();
+            this.CheckZapisExists();
         }
 
-        private void ChechZapisExist()
+        private void CheckZapisExists()
         {
             // The view button is enabled only when the file exists, and its caption shows the
             // file's last write time in place of "[date]".
@@ -136,11 +136,10 @@ namespace Shromazdeni.Model
 
             try
             {
-                string path = this.zapisFilePath;
                 // Saving fails while the file is open in a viewer; the catch reports this instead
                 // of crashing.
-                pdf.Document.Save(path);
-                this.ChechZapisExist();
+                pdf.Document.Save(this.zapisFilePath);
+                this.CheckZapisExists();
             }
             catch
             {

@@ -1,6 +1,7 @@
 using LiveCharts.Wpf;
 using LiveCharts;
 using Shromazdeni.Control;
+using Shromazdeni.Controls.Other;
 using Shromazdeni.Model.Database;
 using System;
 using System.Collections.Generic;
@@ -128,7 +129,7 @@ namespace Shromazdeni.Model
                 actionButton.Text = "NELZE HLASOVAT";
                 actionButton.Style = MetroFramework.MetroColorStyle.Silver;
             }
-            else if (_usneseniModelDatatable.State == 0)
+            else if (_usneseniModelDatatable.State == UsneseniModelData.UsneseniModelDataState.Usneseni)
             {
                 tableLayoutLeft.RowStyles[1].SizeType = SizeType.Percent;
                 tableLayoutLeft.RowStyles[1].Height = 100;
@@ -137,7 +138,7 @@ namespace Shromazdeni.Model
                 actionButton.Text = "ZAČÍT HLASOVAT";
                 actionButton.Style = MetroFramework.MetroColorStyle.Default;
             }
-            else if (_usneseniModelDatatable.State == 1)
+            else if (_usneseniModelDatatable.State == UsneseniModelData.UsneseniModelDataState.Hlasovani)
             {
                 tableLayoutLeft.RowStyles[1].SizeType = SizeType.Absolute;
                 tableLayoutLeft.RowStyles[1].Height = 300;
@@ -243,7 +244,7 @@ namespace Shromazdeni.Model
         private bool jePritomenPoStartu(HlasovaniModelDatatable o)
         {
             var us = _usneseniModelDatatable.GetUsneseni();
-            if(_usneseniModelDatatable.State > 0 && us.started != null)
+            if(_usneseniModelDatatable.State > UsneseniModelData.UsneseniModelDataState.Usneseni && us.started != null)
             {
                 // LastOrDefault depends on Prezence being in chronological order.
                 var lastPrichod = o.PrezenckaModel.Prezence.LastOrDefault(t => t.prichod == 1 && t.created <= us.started);
@@ -252,8 +253,8 @@ namespace Shromazdeni.Model
                     return false;
                 }
 
-                var lastOdchod = o.PrezenckaModel.Prezence.FirstOrDefault(t => t.prichod == 0 && t.created > lastPrichod.created);
-                if(lastOdchod != null && lastOdchod.created < us.started)
+                var firstOdchod = o.PrezenckaModel.Prezence.FirstOrDefault(t => t.prichod == 0 && t.created > lastPrichod.created);
+                if(firstOdchod != null && firstOdchod.created < us.started)
                 {
                     return false;
                 }
@@ -273,11 +274,11 @@ namespace Shromazdeni.Model
             var usneseni = _usneseniModelDatatable.GetUsneseni();
             var hlasovani = Program.DatabaseConnection.Table<Database.Hlasovani>().Where(t => t.id_usneseni == usneseni.id && t.id_usneseni_local == usneseni.id_local).ToList();
             listViewObjects = new List<HlasovaniModelDatatable>();
-            foreach (PrezenckaModelDatatable obj in prezencka)
+            foreach (PrezenckaModelDatatable prezenckaItem in prezencka)
             {
                 // A unit without a stored vote gets a null record here.
-                var h = hlasovani.Where(t => t.id_bytova_jednotka == obj.Bj.id).FirstOrDefault();
-                listViewObjects.Add(new HlasovaniModelDatatable(obj, h, _shromazdeniForm.Shromazdeni, _usneseniModelDatatable, this));
+                var h = hlasovani.Where(t => t.id_bytova_jednotka == prezenckaItem.Bj.id).FirstOrDefault();
+                listViewObjects.Add(new HlasovaniModelDatatable(prezenckaItem, h, _shromazdeniForm.Shromazdeni, _usneseniModelDatatable, this));
             }
 
             _hlasovaniListView.ItemsSource = listViewObjects;
@@ -330,10 +331,10 @@ namespace Shromazdeni.Model
 
                 if (hlasovaniListControl.GetSearchText("searchZpusobHlasovaniTextBox") != string.Empty)
                 {
-                    var aktualniRepresentantId = 0;
-                    if (int.TryParse(hlasovaniListControl.GetSearchText("searchZpusobHlasovaniTextBox"), out aktualniRepresentantId))
+                    var voteNumber = 0;
+                    if (int.TryParse(hlasovaniListControl.GetSearchText("searchZpusobHlasovaniTextBox"), out voteNumber))
                     {
-                        if (!Helper.RemoveDiacritism(item.zpusob_hlasovani.ToLower()).Contains("(" + aktualniRepresentantId + ")"))
+                        if (!Helper.RemoveDiacritism(item.zpusob_hlasovani.ToLower()).Contains("(" + voteNumber + ")"))
                         {
                             return false;
                         }
@@ -437,16 +438,14 @@ namespace Shromazdeni.Model
         /// </summary>
         private void SetObjectsFromList(List<HlasovaniModelDatatable> items, int vote)
         {
-            if (_usneseniModelDatatable.State != 1)
+            if (_usneseniModelDatatable.State != UsneseniModelData.UsneseniModelDataState.Hlasovani)
             {
                 return;
             }
-            List<HlasovaniModelDatatable> changedObjects = new List<HlasovaniModelDatatable>();
             Program.DatabaseConnection.BeginTransaction();
             foreach (var item in items)
             {
                 item.State = vote;
-                changedObjects.Add(item);
             }
             Program.DatabaseConnection.Commit();
             hlasovaniListControl.RefreshItems();
@@ -518,7 +517,7 @@ namespace Shromazdeni.Model
                 return;
             }
 
-            if (_usneseniModelDatatable.State == 0)
+            if (_usneseniModelDatatable.State == UsneseniModelData.UsneseniModelDataState.Usneseni)
             {
                 if (!Program.ShromazdeniForm.Prezencka.AllowHlasovani())
                 {
@@ -531,7 +530,7 @@ namespace Shromazdeni.Model
                 }
                 return;
             }
-            else if (_usneseniModelDatatable.State > 1)
+            else if (_usneseniModelDatatable.State > UsneseniModelData.UsneseniModelDataState.Hlasovani)
             {
                 MetroMessageBox.Show(this, "Usnesení již bylo odhlasováno. Můžete resetovat hlasování a odhlasovat znovu.", "Nelze hlasovat.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
@@ -617,7 +616,7 @@ namespace Shromazdeni.Model
             {
                 // The loop ends as soon as the resolution leaves state 1. Each pass runs the save
                 // on the UI thread through Invoke and then waits 500 ms.
-                while (_usneseniModelDatatable.State == 1)
+                while (_usneseniModelDatatable.State == UsneseniModelData.UsneseniModelDataState.Hlasovani)
                 {
                     Invoke(new MethodInvoker(delegate
                     {
@@ -770,11 +769,11 @@ namespace Shromazdeni.Model
                 return;
             }
 
-            if (_usneseniModelDatatable.State == 0)
+            if (_usneseniModelDatatable.State == UsneseniModelData.UsneseniModelDataState.Usneseni)
             {
                 // The state must be 1 before checkHlasovaniState runs, because that call starts
                 // the keypad vote and the polling thread.
-                _usneseniModelDatatable.State = 1;
+                _usneseniModelDatatable.State = UsneseniModelData.UsneseniModelDataState.Hlasovani;
                 checkHlasovaniState();
                 SocketClient.StateChanged();
 
@@ -792,41 +791,41 @@ namespace Shromazdeni.Model
                     Program.DatabaseConnection.Update(Program.ShromazdeniForm.Shromazdeni);
                 }
             }
-            else if (_usneseniModelDatatable.State == 1)
+            else if (_usneseniModelDatatable.State == UsneseniModelData.UsneseniModelDataState.Hlasovani)
             {
                 // This list is taken before the optional countdown. These rows, and only these,
                 // are switched to "zdržel se" below.
-                var modeled = GetHlasovaniListForState(3);
-                if (modeled.Count > 0)
+                var notVoted = GetHlasovaniListForState(3);
+                if (notVoted.Count > 0)
                 {
-                    if (DialogResult.No == MetroMessageBox.Show(this, "Neodhlasovalo jednotek: " + modeled.Count.ToString() + "." + Environment.NewLine + "Budou nastaveni na 'zdržel se'.", "Chcete opravdu pokračovat?", MessageBoxButtons.YesNo, MessageBoxIcon.Hand))
+                    if (DialogResult.No == MetroMessageBox.Show(this, "Neodhlasovalo jednotek: " + notVoted.Count.ToString() + "." + Environment.NewLine + "Budou nastaveni na 'zdržel se'.", "Chcete opravdu pokračovat?", MessageBoxButtons.YesNo, MessageBoxIcon.Hand))
                     {
                         return;
                     }
                 }
 
-                DialogResult openResult = DialogResult.Yes;
+                DialogResult countdownResult = DialogResult.Yes;
                 // The countdown dialog appears only when both the keypads and the socket client
                 // are enabled. Otherwise the vote closes at once.
                 if (SunVoteClient.Enabled && SocketClient.IsEnabled())
                 {
                     using (DownCounterForm down = new DownCounterForm())
                     {
-                        openResult = down.ShowDialog();
+                        countdownResult = down.ShowDialog();
                     }
                 }
 
-                if(openResult == DialogResult.Yes)
+                if(countdownResult == DialogResult.Yes)
                 {
                     Program.DatabaseConnection.BeginTransaction();
-                    foreach (var o in modeled)
+                    foreach (var o in notVoted)
                     {
                         o.SetState(2);
                     }
                     Program.DatabaseConnection.Commit();
                     hlasovaniListControl.RefreshItems();
 
-                    _usneseniModelDatatable.State = 2;
+                    _usneseniModelDatatable.State = UsneseniModelData.UsneseniModelDataState.Vysledek;
                     checkHlasovaniState();
                     updateChart();
                     SocketClient.StateChanged();
@@ -874,7 +873,7 @@ namespace Shromazdeni.Model
 
             // The state is set to 0 first so the polling thread's loop exits. The pending changes
             // are then flushed before the records are deleted.
-            _usneseniModelDatatable.State = 0;
+            _usneseniModelDatatable.State = UsneseniModelData.UsneseniModelDataState.Usneseni;
 
             SaveChangedHlasovani();
 
@@ -893,8 +892,7 @@ namespace Shromazdeni.Model
                 // Hlasovani reference either way.
                 if(o.Hlasovani != null && o.Hlasovani.id_local > 0)
                 {
-                    var hlasovaniRecord = o.Hlasovani;
-                    Program.DatabaseConnection.Delete(hlasovaniRecord);
+                    Program.DatabaseConnection.Delete(o.Hlasovani);
                 }
                 o.Hlasovani = null;
             }

@@ -11,10 +11,10 @@ namespace Shromazdeni.Model
     {
         int _pocetJednotekCelkem;
         public PodilBytovaJednotkaModelDatatable(Database.BytovaJednotka bj, List<Database.User> vlastnici,
-            List<Database.ShromazdeniPrezence> prezence, List<Database.BytovaJednotkaUser> bytovaJednotkaUser, int pJednotekCelkem)
+            List<Database.ShromazdeniPrezence> prezence, List<Database.BytovaJednotkaUser> bytovaJednotkaUser, int pocetJednotekCelkem)
             : base(bj, vlastnici, prezence, bytovaJednotkaUser, false)
         {
-            _pocetJednotekCelkem = pJednotekCelkem;
+            _pocetJednotekCelkem = pocetJednotekCelkem;
         }
         /// <summary>
         /// Returns the total passed to the constructor, which the base class uses for its share

@@ -170,7 +170,7 @@ namespace Shromazdeni.Model
             this.Resizable = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Nastavení hlasování přes tlačítka";
-            this.Load += new System.EventHandler(this.UsneseniForm_Load);
+            this.Load += new System.EventHandler(this.SunVoteSettingsForm_Load);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.ResumeLayout(false);

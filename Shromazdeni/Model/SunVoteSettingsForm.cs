@@ -32,7 +32,7 @@ namespace Shromazdeni.Model
             baseIpsLabel.Visible = visible;
         }
 
-        private void UsneseniForm_Load(object sender, EventArgs e)
+        private void SunVoteSettingsForm_Load(object sender, EventArgs e)
         {
             // Setting SelectedIndex here fires the handler, so IP field visibility follows the
             // stored connection type on open.

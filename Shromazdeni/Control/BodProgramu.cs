@@ -3,6 +3,7 @@ using MetroFramework.Components;
 using MetroFramework.Controls;
 using RawPrint;
 using Shromazdeni.Control;
+using Shromazdeni.Controls.Other;
 using Shromazdeni.Model;
 using Shromazdeni.Model.Database;
 using SQLite;
@@ -169,25 +170,25 @@ namespace Shromazdeni.Control
 
         private void ArrowUp_Click(object sender, EventArgs e)
         {
-            UsneseniModelDatatable usNew = (UsneseniModelDatatable)sender;
+            UsneseniModelDatatable clickedModel = (UsneseniModelDatatable)sender;
 
-            var us = usNew.GetUsneseni();
+            var us = clickedModel.GetUsneseni();
             // The neighbour is the resolution with the nearest lower position in the same agenda
             // item, and both id and id_local must match. At the top of the list nothing is found
             // and nothing changes.
-            var usOld = Program.DatabaseConnection.Table<Usneseni>().Where(t =>
+            var neighbour = Program.DatabaseConnection.Table<Usneseni>().Where(t =>
                 t.id_shromazdeni_program_point == this.ProgramPoint.id
                 && t.id_local_shromazdeni_program_point == this.ProgramPoint.id_local
                 && t.position < us.position
             ).OrderByDescending(t => t.position).FirstOrDefault();
 
-            if (usOld != null)
+            if (neighbour != null)
             {
-                var tempPos = usOld.position;
-                usOld.position = us.position;
+                var tempPos = neighbour.position;
+                neighbour.position = us.position;
                 us.position = tempPos;
                 Program.DatabaseConnection.Update(us);
-                Program.DatabaseConnection.Update(usOld);
+                Program.DatabaseConnection.Update(neighbour);
 
                 UpdateUsneseniList();
             }
@@ -195,25 +196,25 @@ namespace Shromazdeni.Control
 
         private void ArrowDown_Click(object sender, EventArgs e)
         {
-            UsneseniModelDatatable usNew = (UsneseniModelDatatable)sender;
+            UsneseniModelDatatable clickedModel = (UsneseniModelDatatable)sender;
 
-            var us = usNew.GetUsneseni();
+            var us = clickedModel.GetUsneseni();
             // Mirror of ArrowUp_Click: the neighbour has the nearest higher position. The last
             // item has no neighbour and stays put.
-            var usOld = Program.DatabaseConnection.Table<Usneseni>().Where(
+            var neighbour = Program.DatabaseConnection.Table<Usneseni>().Where(
                 t =>
                 t.id_shromazdeni_program_point == this.ProgramPoint.id
                 && t.id_local_shromazdeni_program_point == this.ProgramPoint.id_local
                 && t.position > us.position
             ).OrderBy(t => t.position).FirstOrDefault();
 
-            if (usOld != null)
+            if (neighbour != null)
             {
-                var tempPos = usOld.position;
-                usOld.position = us.position;
+                var tempPos = neighbour.position;
+                neighbour.position = us.position;
                 us.position = tempPos;
                 Program.DatabaseConnection.Update(us);
-                Program.DatabaseConnection.Update(usOld);
+                Program.DatabaseConnection.Update(neighbour);
 
                 UpdateUsneseniList();
             }
@@ -322,7 +323,7 @@ namespace Shromazdeni.Control
                 // try to find next not finished usneseni
                 foreach (UsneseniModelDatatable item in this._usnesenListControl.ListView.Items)
                 {
-                    if (item.State != 2)
+                    if (item.State != UsneseniModelData.UsneseniModelDataState.Vysledek)
                     {
                         this.openUsneseniForm(item);
                         return;
@@ -348,7 +349,7 @@ namespace Shromazdeni.Control
 
 
             int pos = 1;
-            bool continueButtonIsEnable = false;
+            bool anyUnfinished = false;
 
             foreach (Usneseni u in usneseniList)
             {
@@ -364,17 +365,17 @@ namespace Shromazdeni.Control
                 UsneseniModelDatatable usneseniModelDatatable = new UsneseniModelDatatable(u, this.ProgramPoint, this._shromazdeniForm);
                 usneseniDatatableList.Add(usneseniModelDatatable);
                 pos++;
-                if (usneseniModelDatatable.State != 2)
+                if (usneseniModelDatatable.State != UsneseniModelData.UsneseniModelDataState.Vysledek)
                 {
-                    continueButtonIsEnable = true;
+                    anyUnfinished = true;
                 }
             }
 
             this._usnesenListControl.ListView.ItemsSource = usneseniDatatableList;
 
-            // If any resolution has a state other than 2, a point that was marked finished is
+            // If any resolution is not at Vysledek, a point that was marked finished is
             // reopened by clearing the mark.
-            if (continueButtonIsEnable && this.ProgramPoint.finished != null)
+            if (anyUnfinished && this.ProgramPoint.finished != null)
             {
                 ProgramPoint.finished = null;
                 Program.DatabaseConnection.Update(ProgramPoint);
@@ -456,11 +457,11 @@ namespace Shromazdeni.Control
                 };
             }
 
-            using (UsneseniForm userForm = new UsneseniForm(
+            using (UsneseniForm usneseniForm = new UsneseniForm(
                         usneseni
                         ))
             {
-                Program.ShowForm(this._shromazdeniForm, userForm, false);
+                Program.ShowForm(this._shromazdeniForm, usneseniForm, false);
             }
         }
 

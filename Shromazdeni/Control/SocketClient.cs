@@ -112,7 +112,7 @@ namespace Shromazdeni.Control
         /// </summary>
         public static void ChangePrezenckaPocetJednotek(int pritomno, int celkem)
         {
-            State.SetPrezencka((int)pritomno, (int)celkem);
+            State.SetPrezencka(pritomno, celkem);
             if (!IsEnabled()) return;
             if (connection.State != HubConnectionState.Connected) return;
             connection.InvokeAsync("ChangePrezenckaPocetJednotek", pritomno, celkem, LoggedUsers);
@@ -226,7 +226,7 @@ namespace Shromazdeni.Control
                         { "pro", ChartValue(model, 1) },
                         { "proti", ChartValue(model, 2) },
                         { "nehlasoval", ChartValue(model, 3) },
-                        { "state", ((int)model.State).ToString() },
+                        { "state", model.State.ToString() },
                         { "choice", "2" },
                         { "pointPosition", (bodProgramu.position != 0 ? bodProgramu.position + "." : "") },
                         { "success_rate_text", model.GetUsneseni().GetHodnoceniText() },
@@ -355,7 +355,7 @@ namespace Shromazdeni.Control
                 if (connection == null)
                 {
                     connection = new HubConnectionBuilder().WithUrl("http://127.0.0.1:5453/main-hub").Build();
-                    connection.On<string>("LoginOut", LogoutOut);
+                    connection.On<string>("LoginOut", Logout);
                     connection.On("LoginShromazdeniSuccess", LoginShromazdeniSuccess);
                     connection.On<string, string>("RegisterMobileUser", RegisterMobileUser);
                     connection.On<int, string>("SetHlasovani", SetHlasovani);
@@ -519,8 +519,7 @@ namespace Shromazdeni.Control
                 // Vote numbers start at 101 and follow the row count. For example, with 0 rows the
                 // number is 101, and with 5 rows it is 106.
                 var newVoteNumberValue = Program.DatabaseConnection.Table<PhoneVoteNumber>().Count() + 101;
-                var guid = Guid.NewGuid();
-                coockieHash = guid.ToString();
+                coockieHash = Guid.NewGuid().ToString();
                 registredVoteNumber = new PhoneVoteNumber()
                 {
                     cookie = coockieHash,
@@ -612,7 +611,7 @@ namespace Shromazdeni.Control
         /// The connection id is cleared in the database even when the client is disabled. The hub
         /// is told only when the client is enabled. The cached lists are not cleared here.
         /// </summary>
-        public static void LogoutOut(string connectionId)
+        public static void Logout(string connectionId)
         {
             var item = Program.DatabaseConnection.Table<PhoneVoteNumber>().FirstOrDefault(t => t.connectionId == connectionId);
             if(item != null)

@@ -92,14 +92,14 @@ namespace Shromazdeni.Control
                 udpClient.Client.ReceiveTimeout = 10000;
                 udpClient.EnableBroadcast = true;
                 udpClient.Send(sendBytes, sendBytes.Length, new IPEndPoint(IPAddress.Broadcast, 5453));
-                string str;
+                string message;
                 do
                 {
                     byte[] receivedData = udpClient.Receive(ref groupEP);
-                    str = Encoding.ASCII.GetString(receivedData);
+                    message = Encoding.ASCII.GetString(receivedData);
 
-                    Console.WriteLine("Recived {0} from {1}", str, groupEP.Address.ToString());
-                } while (str != "ShromazdeniServerRazDva");
+                    Console.WriteLine("Recived {0} from {1}", message, groupEP.Address.ToString());
+                } while (message != "ShromazdeniServerRazDva");
 
                 udpClient.Close();
                 return groupEP.Address.ToString();

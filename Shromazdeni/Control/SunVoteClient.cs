@@ -80,7 +80,7 @@ namespace Shromazdeni.Control
         private static DateTime _lastChoiceTime = DateTime.Now;
         private static Dictionary<string, int> BaseStationStatus = new Dictionary<string, int>();
         public static string Title;
-        private static List<int> getConfigId = new List<int>();
+        private static List<int> pendingConfigIds = new List<int>();
         private static void HardwareMonitor_KeyStatus(string BaseTag, int KeyID, int InputStatus, int ChargeStatus, double BatteryVoltage, int RfIntensity)
         {
             Console.WriteLine(string.Format("BaseTag:{0}, KeyID:{1}, InputStatus:{2}, ChargeStatus:{3}, BatteryVoltage:{4}, RfIntensity:{5}",
@@ -93,17 +93,17 @@ namespace Shromazdeni.Control
         /// </summary>
         private static void BaseManage_BaseConfig(int BaseID, int BaseChannel, int KeyIDMin, int KeyIDMax, int RFPower)
         {
-            if (getConfigId.Contains(BaseID))
+            if (pendingConfigIds.Contains(BaseID))
             {
-                getConfigId.Remove(BaseID);
+                pendingConfigIds.Remove(BaseID);
                 Console.WriteLine("Station :" + BaseID.ToString() + ". Channel:" + BaseChannel.ToString());
-                var strs = BASE_IDS.Split(',');
-                for (int i = 0; i < strs.Length; i++)
+                var baseIds = BASE_IDS.Split(',');
+                for (int i = 0; i < baseIds.Length; i++)
                 {
-                    if (BaseID.ToString() == strs[i].Trim())
+                    if (BaseID.ToString() == baseIds[i].Trim())
                     {
                         baseManage.SetMultichannel(BaseID,
-                            BaseID.ToString() != strs[0].Trim(),
+                            BaseID.ToString() != baseIds[0].Trim(),
                             true,
                             4,
                             2 + 5 * i, 9 + 5 * i, 17 + 5 * i, 25 + 5 * i);
@@ -368,7 +368,7 @@ namespace Shromazdeni.Control
                 _shromazdeniForm.SetBaseIconState(id, (BaseState == 1), state);
                 if (BaseState == 1)
                 {
-                    getConfigId.Add(BaseID);
+                    pendingConfigIds.Add(BaseID);
                     baseManage.GetConfig(BaseID);
                     baseManage.GetBasicFeature(BaseID);
                 }

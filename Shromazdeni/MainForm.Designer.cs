@@ -95,7 +95,7 @@ namespace Shromazdeni {
 			this.shromazdeniButton.TileTextFontSize = MetroFramework.MetroTileTextSize.Tall;
 			this.shromazdeniButton.UseSelectable = true;
 			this.shromazdeniButton.UseTileImage = true;
-			this.shromazdeniButton.Click += new System.EventHandler(this.metroButton2_Click);
+			this.shromazdeniButton.Click += new System.EventHandler(this.shromazdeniButton_Click);
 			// 
 			// downloadButtonsTableLayout
 			// 
@@ -154,7 +154,7 @@ namespace Shromazdeni {
 			this.downloadButton.TileTextFontSize = MetroFramework.MetroTileTextSize.Tall;
 			this.downloadButton.UseSelectable = true;
 			this.downloadButton.UseTileImage = true;
-			this.downloadButton.Click += new System.EventHandler(this.metroButton1_Click);
+			this.downloadButton.Click += new System.EventHandler(this.downloadButton_Click);
 			// 
 			// mainPanel
 			// 

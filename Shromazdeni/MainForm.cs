@@ -235,7 +235,7 @@ namespace Shromazdeni {
 			}
 		}
 
-		private void metroButton1_Click(object sender, EventArgs e) {
+		private void downloadButton_Click(object sender, EventArgs e) {
 			if (Program.DatabaseConnection.Table<ShromazdeniTable>().Count() > 0) {
 				DialogResult ret;
 				if (Program.DatabaseConnection.Table<ShromazdeniTable>().First().isDemo()) {
@@ -303,7 +303,7 @@ namespace Shromazdeni {
 			this.Activate();
 		}
 
-		private void metroButton2_Click(object sender, EventArgs e) {
+		private void shromazdeniButton_Click(object sender, EventArgs e) {
 			if (Program.DatabaseConnection.Table<ShromazdeniTable>().Count() == 0) {
 				// data o shromáždění nebyla stažena
 				MetroFramework.MetroMessageBox.Show(this, "Musíte nejdříve stáhnout data o shromáždění.", "Stáhněte shromáždění.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -465,16 +465,16 @@ namespace Shromazdeni {
 		/// </summary>
 		private void setControls(float newX, float newY, System.Windows.Forms.Control cons) {
 			foreach (System.Windows.Forms.Control con in cons.Controls) {
-				float Left = (con.Width * newX);
-				con.Width = (int)Left;
-				Left = (con.Height * newY);
-				con.Height = (int)Left;
-				Left = (con.Left * newX);
-				con.Left = (int)Left;
-				Left = (con.Top * newY);
-				con.Top = (int)Left;
-				Left = (con.Font.Size * newY);
-				con.Font = new System.Drawing.Font(con.Font.Name, Left, con.Font.Style, con.Font.Unit);
+				float scaled = (con.Width * newX);
+				con.Width = (int)scaled;
+				scaled = (con.Height * newY);
+				con.Height = (int)scaled;
+				scaled = (con.Left * newX);
+				con.Left = (int)scaled;
+				scaled = (con.Top * newY);
+				con.Top = (int)scaled;
+				scaled = (con.Font.Size * newY);
+				con.Font = new System.Drawing.Font(con.Font.Name, scaled, con.Font.Style, con.Font.Unit);
 			}
 		}
 
@@ -489,10 +489,10 @@ namespace Shromazdeni {
 			_spinnerDemo.Show();
 			Reload();
 			new Thread(() => {
-				WebApiResponse.Response ret = Program.WebApi.Login("demo@meeting-service.example", "DEMO_PASSWORD_PLACEHOLDER", this);
-				if (!ret.IsValid()) {
+				WebApiResponse.Response loginResponse = Program.WebApi.Login("demo@meeting-service.example", "DEMO_PASSWORD_PLACEHOLDER", this);
+				if (!loginResponse.IsValid()) {
 					this.Invoke((MethodInvoker)delegate {
-						if (ret.headline == null) {
+						if (loginResponse.headline == null) {
 							MetroFramework.MetroMessageBox.Show(
 								this,
 								"Zadali jste špatné přihlašovací údaje.", "Přihlášení se nepodařilo.",
@@ -501,7 +501,7 @@ namespace Shromazdeni {
 						} else {
 							MetroFramework.MetroMessageBox.Show(
 								this,
-								ret.message, ret.headline,
+								loginResponse.message, loginResponse.headline,
 								MessageBoxButtons.OK, MessageBoxIcon.Error
 							);
 						}
@@ -515,17 +515,17 @@ namespace Shromazdeni {
 						);
 					});
 				} else {
-					WebApiResponse.Response ret1 = Program.WebApi.ListShromazdeni();
-					if (!ret1.IsValid()) {
+					WebApiResponse.Response listResponse = Program.WebApi.ListShromazdeni();
+					if (!listResponse.IsValid()) {
 						this.Invoke((MethodInvoker)delegate {
 							MetroFramework.MetroMessageBox.Show(
 								this,
-								ret1.message, ret1.headline,
+								listResponse.message, listResponse.headline,
 								MessageBoxButtons.OK, MessageBoxIcon.Error
 							);
 						});
 					} else {
-						WebApiResponse.ListShromazdeniResponse shromazdeniList = ret1.GetResponse<WebApiResponse.ListShromazdeniResponse>();
+						WebApiResponse.ListShromazdeniResponse shromazdeniList = listResponse.GetResponse<WebApiResponse.ListShromazdeniResponse>();
 						if (shromazdeniList.data.Count == 0) {
 							this.Invoke((MethodInvoker)delegate {
 								MetroFramework.MetroMessageBox.Show(
@@ -537,22 +537,22 @@ namespace Shromazdeni {
 						} else {
 							// Only the first meeting in the list is used as the demo.
 							ShromazdeniTable shromazdeni = shromazdeniList.data[0];
-							WebApiResponse.Response ret2 = Program.WebApi.ShromazdeniProgramPointList(shromazdeni.id);
-							if (!ret2.IsValid()) {
+							WebApiResponse.Response programPointResponse = Program.WebApi.ShromazdeniProgramPointList(shromazdeni.id);
+							if (!programPointResponse.IsValid()) {
 								this.Invoke((MethodInvoker)delegate {
 									MetroFramework.MetroMessageBox.Show(
 										this,
-										ret2.message, ret2.headline,
+										programPointResponse.message, programPointResponse.headline,
 										MessageBoxButtons.OK, MessageBoxIcon.Error
 									);
 								});
 							} else {
-								WebApiResponse.ShromazdeniProgramPointListResponse programPointData = ret2.GetResponse<WebApiResponse.ShromazdeniProgramPointListResponse>();
+								WebApiResponse.ShromazdeniProgramPointListResponse programPointData = programPointResponse.GetResponse<WebApiResponse.ShromazdeniProgramPointListResponse>();
 
 								// The demo is stored under the first association of the signed-in
 								// account; the null login response case is handled above.
-								Svj tmp = Program.WebApi.LoginResponse.svjs[0];
-								SvjTable svj = new SvjTable { id = tmp.id, name = tmp.name };
+								Svj firstSvj = Program.WebApi.LoginResponse.svjs[0];
+								SvjTable svj = new SvjTable { id = firstSvj.id, name = firstSvj.name };
 								// a rovnou nastavíme datum na dnešek
 								shromazdeni.date = DateTime.Now;
 								shromazdeni.created = shromazdeni.date;

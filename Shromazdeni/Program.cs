@@ -136,19 +136,19 @@ namespace Shromazdeni
         {
             var filePath = Path.Combine(GetDataPath(), Program.DBFILENAME);
             // The true flag stores DateTime values as ticks. The key encrypts the file.
-            var conn = new SQLiteConnectionString(
+            var connectionString = new SQLiteConnectionString(
                             filePath, true, Program.DBPASSWORD
                         );
             // Both branches open the same connection. Tables are created only for a new file; an
             // existing file is used with whatever schema it already has.
             if (!File.Exists(filePath))
             {
-                Program.DatabaseConnection = new SQLiteConnection(conn);
+                Program.DatabaseConnection = new SQLiteConnection(connectionString);
                 RegenerateDatabase();
             }
             else
             {
-                Program.DatabaseConnection = new SQLiteConnection(conn);
+                Program.DatabaseConnection = new SQLiteConnection(connectionString);
                 Program.DatabaseIsReady = true;
             }
         }
@@ -186,7 +186,7 @@ namespace Shromazdeni
                 // The connection must be closed before the file can be deleted.
                 DatabaseConnection.Close();
 
-                if (File.Exists(filePath) && File.Exists(filePath))
+                if (File.Exists(filePath))
                 {
                     File.Delete(filePath);
                 }

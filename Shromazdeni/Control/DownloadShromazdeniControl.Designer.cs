@@ -64,7 +64,7 @@ namespace Shromazdeni.Control
             // comboBoxSvj
             // 
             this.comboBoxSvj.AutoSize = true;
-            this.comboBoxSvj.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.comboBoxSvj.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.comboBoxSvj.Dock = System.Windows.Forms.DockStyle.Fill;
             this.comboBoxSvj.Label = "SVJ";
             this.comboBoxSvj.Location = new System.Drawing.Point(3, 3);
@@ -77,7 +77,7 @@ namespace Shromazdeni.Control
             // shromazdeniComboBox
             // 
             this.shromazdeniComboBox.AutoSize = true;
-            this.shromazdeniComboBox.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.shromazdeniComboBox.BackColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.shromazdeniComboBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.shromazdeniComboBox.Label = "Shromáždění";
             this.shromazdeniComboBox.Location = new System.Drawing.Point(3, 53);

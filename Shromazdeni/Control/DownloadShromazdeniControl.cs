@@ -27,7 +27,7 @@ namespace Shromazdeni.Control
             InitializeComponent();
 
             comboBoxSvj.Input.SelectedIndexChanged += new System.EventHandler(this.comboBoxSvj_SelectedIndexChanged);
-            shromazdeniComboBox.Input.SelectedIndexChanged += new System.EventHandler(this.listView_SelectedIndexChanged);
+            shromazdeniComboBox.Input.SelectedIndexChanged += new System.EventHandler(this.shromazdeniComboBox_SelectedIndexChanged);
 
             _spinner = new MetroFramework.Controls.MetroProgressSpinner();
             metroTileDownload.Controls.Add(_spinner);
@@ -69,11 +69,11 @@ namespace Shromazdeni.Control
                 return;
             }
 
-            WebApiResponse.ListShromazdeniResponse data = response.GetResponse<WebApiResponse.ListShromazdeniResponse>();
+            WebApiResponse.ListShromazdeniResponse shromazdeniList = response.GetResponse<WebApiResponse.ListShromazdeniResponse>();
 
             shromazdeniComboBox.SelectedItem = null;
             shromazdeniComboBox.Items.Clear();
-            foreach (Model.Database.ShromazdeniTable shromazdeni in data.data)
+            foreach (Model.Database.ShromazdeniTable shromazdeni in shromazdeniList.data)
             {
                 DownloadShromazdeniModelDatatable model = new DownloadShromazdeniModelDatatable()
                 {
@@ -87,7 +87,7 @@ namespace Shromazdeni.Control
             }
         }
 
-        private void listView_SelectedIndexChanged(object sender, EventArgs e)
+        private void shromazdeniComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             metroTileDownload.Enabled = true;
             if (shromazdeniComboBox.SelectedItem != null)
@@ -172,13 +172,13 @@ namespace Shromazdeni.Control
                 {
                     us.id_local_shromazdeni_program_point = ppoint.id_local;
 
-                    List<Model.Database.Hlasovani> hl = Program.DatabaseConnection.Table<Model.Database.Hlasovani>().Where(t => t.id_usneseni == us.id).ToList();
-                    foreach (Model.Database.Hlasovani hlasovani in hl)
+                    List<Model.Database.Hlasovani> hlasovaniList = Program.DatabaseConnection.Table<Model.Database.Hlasovani>().Where(t => t.id_usneseni == us.id).ToList();
+                    foreach (Model.Database.Hlasovani hlasovani in hlasovaniList)
                     {
                         hlasovani.id_usneseni_local = us.id_local;
                     }
 
-                    Program.DatabaseConnection.UpdateAll(hl, true);
+                    Program.DatabaseConnection.UpdateAll(hlasovaniList, true);
                 }
 
                 Program.DatabaseConnection.UpdateAll(usneseni, true);
@@ -236,7 +236,7 @@ namespace Shromazdeni.Control
         {
             _spinner.Hide();
             comboBoxSvj.Enabled = shromazdeniComboBox.Enabled = true;
-            listView_SelectedIndexChanged(null, null);
+            shromazdeniComboBox_SelectedIndexChanged(null, null);
         }
 
         private static string GetUnigueFileName(string path, Model.Database.Files file, string originalName, int count = 0)

@@ -19,7 +19,7 @@ namespace Shromazdeni.Control
             InitializeComponent();
             password.UseSystemPasswordChar = true;
             // Clicking the password field's icon toggles between masked and plain text.
-            password.GetPictureBox().MouseClick += LoginForm_MouseClick;
+            password.GetPictureBox().MouseClick += passwordIcon_MouseClick;
             password.GetPictureBox().Cursor = Cursors.Hand;
             MainForm.RoundedBorders(button, 4, false);
         }
@@ -29,7 +29,7 @@ namespace Shromazdeni.Control
             username.Focus();
         }
 
-        private void LoginForm_MouseClick(object sender, MouseEventArgs e)
+        private void passwordIcon_MouseClick(object sender, MouseEventArgs e)
         {
             if(password.UseSystemPasswordChar) {
                 password.UseSystemPasswordChar = false;
@@ -46,13 +46,13 @@ namespace Shromazdeni.Control
         /// </summary>
         private void button_Click(object sender, EventArgs e)
         {
-            Response r = Program.WebApi.Login(username.Text, password.Text, this);
-            if (r.IsValid() == false) {
-                if(r.headline == null) {
+            Response response = Program.WebApi.Login(username.Text, password.Text, this);
+            if (response.IsValid() == false) {
+                if(response.headline == null) {
                     MetroMessageBox.Show(this, "Zadali jste špatné přihlašovací údaje.", "Přihlášení se nepodařilo.",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 } else {
-                    MetroMessageBox.Show(this, r.message, r.headline,
+                    MetroMessageBox.Show(this, response.message, response.headline,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 return;

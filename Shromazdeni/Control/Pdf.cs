@@ -47,8 +47,8 @@ namespace Shromazdeni.Control {
             PdfDocument doc = this.GenerateDocumentFromHtml(css + html, false);
             // Rendering once without and once with the unbreakable block shows whether that block
             // would spill onto a new page.
-            PdfDocument doc2 = this.GenerateDocumentFromHtml(css + html + unbreakableHtml, false);
-            if (doc.PageCount == doc2.PageCount) {
+            PdfDocument docWithUnbreakable = this.GenerateDocumentFromHtml(css + html + unbreakableHtml, false);
+            if (doc.PageCount == docWithUnbreakable.PageCount) {
                 // Nothing is added here: the caller gets the combined HTML back to keep
                 // collecting. Otherwise the HTML without the block is added and only the block is
                 // carried over to the next page.
@@ -69,49 +69,49 @@ namespace Shromazdeni.Control {
             if (maxFontSize == null) {
                 maxFontSize = new Dictionary<string, int>() { { "DYNAMIC_FONT_SIZE", 12 } };
             }
-            int fontVariable = 0;
-            string originalHtml;
-            string originalCss;
+            int fontSizeReduction = 0;
+            string sizedHtml;
+            string sizedCss;
             while (true) {
                 // kvuli dynamicky me3neni velikosti fontu, musim kazdy cyklus zaciant nahrazovanim z nezmenene varianty HTML a CSS
-                originalHtml = html;
-                originalCss = css;
-                bool maxFontSizesCotrol = false;
+                sizedHtml = html;
+                sizedCss = css;
+                bool fontTooSmall = false;
                 foreach (KeyValuePair<string, int> item in maxFontSize) {
                     // Every placeholder shrinks by the same step, e.g. 12 with step 3 gives 9. The
                     // loop stops as soon as any size would fall below 5, so a 12 can only go down
                     // to 5.
-                    int variableFontSize = item.Value - fontVariable;
+                    int variableFontSize = item.Value - fontSizeReduction;
                     // minimalni nastavena velikost fontu je 5
                     if (variableFontSize < 5) {
-                        maxFontSizesCotrol = true;
+                        fontTooSmall = true;
                         break;
                     }
-                    originalHtml = originalHtml.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
-                    originalCss = originalCss.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
+                    sizedHtml = sizedHtml.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
+                    sizedCss = sizedCss.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
                 }
-                if (maxFontSizesCotrol) break;
+                if (fontTooSmall) break;
 
-                PdfDocument doc = this.GenerateDocumentFromHtml(originalCss + originalHtml, false);
+                PdfDocument doc = this.GenerateDocumentFromHtml(sizedCss + sizedHtml, false);
                 // Only an exact page count is accepted; fewer pages than wanted also counts as a
                 // miss and leads to a smaller font.
                 if (doc.PageCount == pageCount) {
                     this.AddPagesFromDoc(doc);
                     return;
                 } else {
-                    fontVariable++;
+                    fontSizeReduction++;
                 }
             }
             // pokud jsme se nevesli, pridame to rovnou s puvodni velikosti fontu
-            originalHtml = html;
-            originalCss = css;
+            sizedHtml = html;
+            sizedCss = css;
             foreach (KeyValuePair<string, int> item in maxFontSize) {
                 int variableFontSize = item.Value;
-                originalHtml = originalHtml.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
-                originalCss = originalCss.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
+                sizedHtml = sizedHtml.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
+                sizedCss = sizedCss.Replace("[[" + item.Key + "]]", variableFontSize.ToString());
             }
-            PdfDocument doc2 = this.GenerateDocumentFromHtml(originalCss + originalHtml, false);
-            this.AddPagesFromDoc(doc2);
+            PdfDocument fallbackDoc = this.GenerateDocumentFromHtml(sizedCss + sizedHtml, false);
+            this.AddPagesFromDoc(fallbackDoc);
         }
 
         /**

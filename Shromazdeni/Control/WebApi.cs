@@ -126,10 +126,10 @@ namespace Shromazdeni.Control
         public Response SendShromazdeniDataToServer()
         {
             List<Usneseni> allUsneseni = Program.DatabaseConnection.Table<Usneseni>().ToList();
-            List<int> usIdLocal = new List<int>();
+            List<int> usneseniIdsLocal = new List<int>();
             foreach (Usneseni usneseni in allUsneseni)
             {
-                usIdLocal.Add(usneseni.id_local);
+                usneseniIdsLocal.Add(usneseni.id_local);
             }
 
             var request = new SendShromazdeniDataRequestMessage
@@ -138,7 +138,7 @@ namespace Shromazdeni.Control
                 shromazdeniProgramPoint = Program.DatabaseConnection.Table<ShromazdeniProgramPoint>().ToList(),
                 shromazdeniPrezence = Program.DatabaseConnection.Table<ShromazdeniPrezence>().ToList(),
                 usneseni = allUsneseni,
-                hlasovani = Program.DatabaseConnection.Table<Hlasovani>().Where(t => usIdLocal.Contains(t.id_usneseni_local)).ToList(),
+                hlasovani = Program.DatabaseConnection.Table<Hlasovani>().Where(t => usneseniIdsLocal.Contains(t.id_usneseni_local)).ToList(),
             };
 
 

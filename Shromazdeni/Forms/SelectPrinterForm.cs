@@ -40,8 +40,7 @@ namespace Shromazdeni.Forms
             {
                 foreach (ManagementObject printer in printers)
                 {
-                    var v = printer.GetPropertyValue("Name");
-                    printerComboBox.Items.Add(v);
+                    printerComboBox.Items.Add(printer.GetPropertyValue("Name"));
                 }
             }
 

@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Media;
 using Shromazdeni.Control;
+using Shromazdeni.Controls.Other;
 using Shromazdeni.Model;
 using Shromazdeni.Model.Database;
 
@@ -70,7 +71,7 @@ namespace Shromazdeni.Control
             get
             {
                 if (Hlasovani != null) return true;
-                if (this._usneseniModelDatatable.State == 2) return false;
+                if (this._usneseniModelDatatable.State == UsneseniModelData.UsneseniModelDataState.Vysledek) return false;
                 return this.PrezenckaModel.active;
             }
         }
@@ -109,9 +110,9 @@ namespace Shromazdeni.Control
         /// Null hides the option when the unit is absent, already voted that way, or the
         /// resolution's hlasovani_state is 0.
         /// </summary>
-        public string pro => (PrezenckaModel.active == false || State == 1 || _usneseni.hlasovani_state == 0) ? null : "Pro";
-        public string proti => (PrezenckaModel.active == false || State == 0 || _usneseni.hlasovani_state == 0) ? null : "Proti";
-        public string nic => (PrezenckaModel.active == false || State == 2 || _usneseni.hlasovani_state == 0) ? null : "Zdržel se";
+        public string pro => (PrezenckaModel.active == false || State == 1 || _usneseni.hlasovani_state == UsneseniModelData.UsneseniModelDataState.Usneseni) ? null : "Pro";
+        public string proti => (PrezenckaModel.active == false || State == 0 || _usneseni.hlasovani_state == UsneseniModelData.UsneseniModelDataState.Usneseni) ? null : "Proti";
+        public string nic => (PrezenckaModel.active == false || State == 2 || _usneseni.hlasovani_state == UsneseniModelData.UsneseniModelDataState.Usneseni) ? null : "Zdržel se";
         
         public HlasovaniModelDatatable model => this;
 
@@ -185,14 +186,14 @@ namespace Shromazdeni.Control
             List<HlasovaniModelDatatable> saved = new List<HlasovaniModelDatatable>();
             if (ChangedHlasovani.Count > 0) {
                 Program.DatabaseConnection.BeginTransaction();
-                while (ChangedHlasovani.TryDequeue(out var hlasovani)) {
-                    if (hlasovani.Hlasovani.id_local == 0) {
-                        Program.DatabaseConnection.Insert(hlasovani.Hlasovani);
+                while (ChangedHlasovani.TryDequeue(out var row)) {
+                    if (row.Hlasovani.id_local == 0) {
+                        Program.DatabaseConnection.Insert(row.Hlasovani);
                     } else {
-                        Program.DatabaseConnection.Update(hlasovani.Hlasovani);
+                        Program.DatabaseConnection.Update(row.Hlasovani);
                     }
 
-                    saved.Add(hlasovani);
+                    saved.Add(row);
                 }
 
                 Program.DatabaseConnection.Commit();

@@ -101,13 +101,13 @@ namespace Shromazdeni.Control
         /// <summary>
         /// The placeholder becomes a small caption 15 px above the input.
         /// </summary>
-        private void focusIn(bool activeControl = true)
+        private void focusIn(bool takeFocus = true)
         {
             this.label.FontSize = MetroLabelSize.Small;
             this.label.Height = 15;
             this.label.Top = this.input.Top - 15;
             this.Invalidate();
-            if(activeControl) this.ActiveControl = input;
+            if(takeFocus) this.ActiveControl = input;
         }
         
         private void focusOut()

@@ -13,12 +13,12 @@ namespace Shromazdeni.Control
             InitializeComponent();
 
             // All six text boxes share one handler; the sender tells which one changed.
-            zpusobVyuzitiBytuTextBox.KeyUp += FilterCisloBytuTextBox_KeyUp;
-            filterCisloBytuTextBox.KeyUp += FilterCisloBytuTextBox_KeyUp;
-            filterVlastniciTextBox.KeyUp += FilterCisloBytuTextBox_KeyUp;
-            filterZastupitelTextBox.KeyUp += FilterCisloBytuTextBox_KeyUp;
-            filterZpusobHlasovaniTextBox.KeyUp += FilterCisloBytuTextBox_KeyUp;
-            filterCisloPopisneTextBox.KeyUp += FilterCisloBytuTextBox_KeyUp;
+            zpusobVyuzitiBytuTextBox.KeyUp += FilterTextBox_KeyUp;
+            filterCisloBytuTextBox.KeyUp += FilterTextBox_KeyUp;
+            filterVlastniciTextBox.KeyUp += FilterTextBox_KeyUp;
+            filterZastupitelTextBox.KeyUp += FilterTextBox_KeyUp;
+            filterZpusobHlasovaniTextBox.KeyUp += FilterTextBox_KeyUp;
+            filterCisloPopisneTextBox.KeyUp += FilterTextBox_KeyUp;
             this.OnlyNepritomniCheckbox.CheckedChanged += OnlyNepritomniCheckbox_CheckedChanged;
         }
 
@@ -36,7 +36,7 @@ namespace Shromazdeni.Control
 
         public MetroFramework.Controls.MetroCheckBox OnlyNepritomniCheckbox => onlyNepritomniCheckbox;
 
-        private void FilterCisloBytuTextBox_KeyUp(object sender, KeyEventArgs e)
+        private void FilterTextBox_KeyUp(object sender, KeyEventArgs e)
         {
             if (KeyUpHandler != null)
             {

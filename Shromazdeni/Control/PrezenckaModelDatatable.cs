@@ -228,13 +228,13 @@ namespace Shromazdeni.Control
 
         public string zpusob_vyuziti {
             get {
-                string textToRetun = this.Bj.zpusob_vyuziti;
+                string text = this.Bj.zpusob_vyuziti;
                 if(this.PodilNaSpolecneJednotce)
                 {
-                    textToRetun = "podíl:" + Environment.NewLine + textToRetun;
+                    text = "podíl:" + Environment.NewLine + text;
 
                 }
-                return textToRetun;
+                return text;
             }
         }
 
@@ -396,7 +396,7 @@ namespace Shromazdeni.Control
             // PodilPocetJedontekCelkem, rounded to two decimals. Example: 3 present of 8 gives
             // 37.5. A PodilPocetJedontekCelkem of zero makes the division give NaN or infinity
             // rather than throw.
-            return Math.Round(((double)PodilNaSpolecneJednotcePrezenckaDatatable.Where(b => b.active == true).Sum(t => t.Bj.pocet_jednotek)) / ((double)PodilPocetJedontekCelkem) * 100 * 100) / 100;
+            return Math.Round(((double)PodilNaSpolecneJednotcePrezenckaDatatable.Where(b => b.active == true).Sum(t => t.Bj.pocet_jednotek)) / PodilPocetJedontekCelkem * 100 * 100) / 100;
         }
 
         public void InitializePrezenckaPodilList()
@@ -406,9 +406,9 @@ namespace Shromazdeni.Control
             List<PrezenckaModelDatatable> allBj = new List<PrezenckaModelDatatable>();
             // Rows are read from the form's attendance table, so it must be filled before this
             // runs.
-            foreach (PrezenckaModelDatatable a in Program.ShromazdeniForm.Prezencka.tableRows)
+            foreach (PrezenckaModelDatatable row in Program.ShromazdeniForm.Prezencka.tableRows)
             {
-                allBj.Add(a);
+                allBj.Add(row);
             }
 
             // načtení bj všech vlastníků v domě
@@ -420,16 +420,16 @@ namespace Shromazdeni.Control
             int jmenovatelSpolecny = 1;
             foreach (var bju in mainBj.BytovaJednotkaUser)
             {
-                int max = Math.Max(jmenovatelSpolecny, bju.podil_jmenovatel);
+                int nasobek = Math.Max(jmenovatelSpolecny, bju.podil_jmenovatel);
                 while(true)
                 {
-                    if (max % jmenovatelSpolecny == 0 && max % bju.podil_jmenovatel == 0)
+                    if (nasobek % jmenovatelSpolecny == 0 && nasobek % bju.podil_jmenovatel == 0)
                     {
                         break;
                     }
-                    max++;
+                    nasobek++;
                 }
-                jmenovatelSpolecny = max;
+                jmenovatelSpolecny = nasobek;
             }
             // výpočet celkového počtu jednotek 
             PodilPocetJedontekCelkem = 0;
@@ -437,7 +437,7 @@ namespace Shromazdeni.Control
             // vote button.
             foreach (var podilovaBj in groupedBj)
             {
-                foreach (var podilovaBjVlastnik in podilovaBj.Select(g => g).ToList())
+                foreach (var podilovaBjVlastnik in podilovaBj)
                 {
                     // Each owner's share is rescaled to the common denominator, so the sum is the
                     // whole in those units. Example: 1/2 and 1/4 over 4 give 2 + 1 = 3.
@@ -450,7 +450,7 @@ namespace Shromazdeni.Control
             foreach (var podilovaBj in groupedBj)
             {
                 int podilPocetJednotek = 0;
-                List<BytovaJednotkaUser> podilovaBjVlastnici = podilovaBj.Select(g => g).ToList();
+                List<BytovaJednotkaUser> podilovaBjVlastnici = podilovaBj.ToList();
 
                 IEnumerable<int> vlastniciIds = podilovaBj.Select(t => t.id_user);
                 foreach(var v in podilovaBjVlastnici)
@@ -469,7 +469,7 @@ namespace Shromazdeni.Control
                 PrezenckaModelDatatable existingBj = addedBJprezenckaRows.Count() > 0
                     ? addedBJprezenckaRows.First()
                     : allBj.Where(t => t.Bj.separate_voting == 0 && t.Vlastnici.Where(b => vlastniciIds.Contains(b.id)).Count() == vlastniciIds.Count()).First();
-                var userStat = new PodilBytovaJednotkaModelDatatable(
+                var podilRow = new PodilBytovaJednotkaModelDatatable(
                     new BytovaJednotka()
                     {
                         id = existingBj.Bj.id,
@@ -485,7 +485,7 @@ namespace Shromazdeni.Control
                     podilovaBjVlastnici,
                     PodilPocetJedontekCelkem
                 );
-                PodilNaSpolecneJednotcePrezenckaDatatable.Add(userStat);
+                PodilNaSpolecneJednotcePrezenckaDatatable.Add(podilRow);
             }      
 
 

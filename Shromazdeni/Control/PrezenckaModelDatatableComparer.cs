@@ -13,11 +13,11 @@ namespace Shromazdeni.Control
             return x.group_id == y.group_id;
         }
 
-        public int GetHashCode(PrezenckaModelDatatable product)
+        public int GetHashCode(PrezenckaModelDatatable row)
         {
-            if (product == null) return 0;
+            if (row == null) return 0;
             // The hash is group_id itself, which stays consistent with Equals.
-            return product.group_id;
+            return row.group_id;
         }
     }
 

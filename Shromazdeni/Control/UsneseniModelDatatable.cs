@@ -1,3 +1,4 @@
+using Shromazdeni.Controls.Other;
 using Shromazdeni.Model;
 using Shromazdeni.Model.Database;
 using System;
@@ -69,7 +70,7 @@ namespace Shromazdeni.Control
         /// </summary>
         public void SetStateForMobileConnection(string connection_id, int pro)
         {
-            if (State == 1)
+            if (State == UsneseniModelData.UsneseniModelDataState.Hlasovani)
             {
                 var objects = this.HlasovaniForm.listViewObjects.Where(t => t.PrezenckaModel.connectionId == connection_id);
                 this.HlasovaniForm.UpdateObjectsAsync(objects, pro);
@@ -113,34 +114,34 @@ namespace Shromazdeni.Control
         /// </summary>
         public float GetHlasovaniResultPercent()
         {
-            float rpotiv = 0;
+            float rproti = 0;
             float rpro = 0;
-            float rzdrzel = 0;
+            float rcelkem = 0;
             List<Hlasovani> hlasovani = Program.DatabaseConnection.Table<Hlasovani>().Where(t => t.id_usneseni == _usneseni.id && t.id_usneseni_local == _usneseni.id_local).ToList();
 
-            foreach (var obj in GetHlasovaniObjects())
+            foreach (var row in GetHlasovaniObjects())
             {
-                Hlasovani hlas = hlasovani.Where(t => t.id_bytova_jednotka == obj.Bj.id).FirstOrDefault();
+                Hlasovani hlas = hlasovani.Where(t => t.id_bytova_jednotka == row.Bj.id).FirstOrDefault();
                 //jestli jich nebylo odhlasováno / odebráno
                 if (hlas != null)
                 {
                     if (hlas.pro == 1)
-                        rpro += obj.Bj.pocet_jednotek;
+                        rpro += row.Bj.pocet_jednotek;
                     else
-                        rpotiv += obj.Bj.pocet_jednotek;
+                        rproti += row.Bj.pocet_jednotek;
                 }
-                // Despite the name, this sums the weight of all listed units, voted or not.
-                rzdrzel += obj.Bj.pocet_jednotek;
+                // The weight of all listed units, voted or not.
+                rcelkem += row.Bj.pocet_jednotek;
             }
             // For voting type 1 everyone not voting yes counts as against, e.g. 100 total and 60
             // yes gives 40 against and 60%.
             if (TypHlasovani == 1)
-                rpotiv = rzdrzel - rpro;
+                rproti = rcelkem - rpro;
 
             // With zero yes and no weight there is no share: 0%.
-            if (rpro + rpotiv == 0)
+            if (rpro + rproti == 0)
                 return 0;
-            return rpro / ((rpro + rpotiv) / 100);
+            return rpro / ((rpro + rproti) / 100);
         }
 
         private string StripHTML(string input)
@@ -161,11 +162,11 @@ namespace Shromazdeni.Control
         {
             get
             {
-                if (State == 1)
+                if (State == UsneseniModelData.UsneseniModelDataState.Hlasovani)
                 {
                     return "Probíhá hlasování";
                 }
-                else if (State == 2)
+                else if (State == UsneseniModelData.UsneseniModelDataState.Vysledek)
                 {
                     var ziskanaProcenta = GetHlasovaniResultPercent();
                     // A result equal to the required percent counts as not passed.
@@ -188,7 +189,7 @@ namespace Shromazdeni.Control
         /// </summary>
         public virtual bool IsAllowHlasovani()
         {
-            return this.State > 1 ||
+            return this.State > UsneseniModelData.UsneseniModelDataState.Hlasovani ||
                 (HlasovaniModelDatatable.PocetJednotekCelkem * 2) > PrezenckaModelDatatable.pocetJednotekCelkem;
         }
 
@@ -196,9 +197,9 @@ namespace Shromazdeni.Control
         {
             get
             {
-                if (State == 1)
+                if (State == UsneseniModelData.UsneseniModelDataState.Hlasovani)
                     return new SolidColorBrush(Color.FromArgb(255, 254, 192, 7));
-                else if (State == 2)
+                else if (State == UsneseniModelData.UsneseniModelDataState.Vysledek)
                 {
                     if (GetHlasovaniResultPercent() > GetUsneseni().GetPercents())
                         return new SolidColorBrush(Color.FromArgb(255, 92, 184, 92));

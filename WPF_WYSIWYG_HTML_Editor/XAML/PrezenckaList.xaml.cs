@@ -33,7 +33,7 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         public PrezenckaList(bool skrytZpusobHlasovani, bool enableZastupitele)
         {
             InitializeComponent();
-            this.SizeChanged += new System.Windows.SizeChangedEventHandler(this.HlasovaniList_SizeChanged);
+            this.SizeChanged += new System.Windows.SizeChangedEventHandler(this.PrezenckaList_SizeChanged);
             this.Loaded += new System.Windows.RoutedEventHandler(this.PrezenckaList_Loaded);
             if (skrytZpusobHlasovani)
             {
@@ -68,7 +68,7 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         /// Gives the column at index 4 whatever width the others leave, never less than 20. With a
         /// 600-unit-wide control and the other columns summing 400, it gets 600-400-5 = 195.
         /// </summary>
-        private void HlasovaniList_SizeChanged(object sender, SizeChangedEventArgs e)
+        private void PrezenckaList_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             if (HlasovaniListView != null)
             {

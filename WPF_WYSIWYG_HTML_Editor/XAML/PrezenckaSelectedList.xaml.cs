@@ -93,8 +93,8 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         {
             if (this.RowClickHandler != null)
             {
-                Border button = (Border)sender;
-                this.RowClickHandler(button.Tag, e);
+                Border border = (Border)sender;
+                this.RowClickHandler(border.Tag, e);
             }
         }
     }

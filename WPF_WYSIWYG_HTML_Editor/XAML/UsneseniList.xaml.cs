@@ -36,23 +36,23 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         public UsneseniList()
         {
             this.InitializeComponent();
-            this.SizeChanged += this.HlasovaniList_SizeChanged;
+            this.SizeChanged += this.UsneseniList_SizeChanged;
         }
 
-        private void HlasovaniList_SizeChanged(object sender, SizeChangedEventArgs e)
+        private void UsneseniList_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             if (this.UsneseniListView != null)
             {
                 GridView grid = this.UsneseniListView.View as GridView;
                 if (grid != null)
                 {
-                    // Despite its name this is a column index: column 5 absorbs the leftover
-                    // width, so the grid must have at least six columns.
-                    var editWidth = 5;
+                    // Column 5 absorbs the leftover width, so the grid must have at least six
+                    // columns.
+                    var stretchColumnIndex = 5;
                     double nameWidth = 0;
                     for (int i = 0; i < grid.Columns.Count; i++)
                     {
-                        if (i != editWidth)
+                        if (i != stretchColumnIndex)
                             nameWidth += grid.Columns[i].ActualWidth;
                     }
                     // Same calculation as in the attendance list: five pixels are held back and
@@ -61,7 +61,7 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
                     if (nameWidth < 20)
                         nameWidth = 20;
 
-                    grid.Columns[editWidth].Width = nameWidth;
+                    grid.Columns[stretchColumnIndex].Width = nameWidth;
                 }
             }
         }
@@ -131,8 +131,8 @@ namespace WPF_WYSIWYG_HTML_Editor.XAML
         {
             if (this.ShowUsneseniClickHander != null)
             {
-                Border button = (Border)sender;
-                this.ShowUsneseniClickHander(button.Tag, e);
+                Border border = (Border)sender;
+                this.ShowUsneseniClickHander(border.Tag, e);
             }
         }
 
